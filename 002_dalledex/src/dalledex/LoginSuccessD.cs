@@ -1,0 +1,7 @@
+namespace dalledex
+{
+    /// <summary>
+    /// Callback invoked when a login succeeds; takes no arguments.
+    /// </summary>
+    internal delegate void LoginSuccessD();
+}

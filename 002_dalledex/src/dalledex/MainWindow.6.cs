@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using System.Threading;
+using System.Threading.Tasks;
+using System.IO.Compression;
+using System.Windows.Forms;
+using IrisSkin4;
+using DataTransfer;
+using System.Drawing;
+using System.Net.Http;
+
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json;
+
+namespace dalledex
+{
+    public partial class MainWindow : Form
+    {
+        //设置设个等待动画
+
+
+
+        public static int Ana_TimeOutMin = 15;
+        /// <summary>
+        /// Built once from Ana_TimeOutMin when the class is first used; changing Ana_TimeOutMin
+        /// later does not change this span.
+        /// </summary>
+        public static TimeSpan Ana_TimeOut = new TimeSpan(0, Ana_TimeOutMin, 0);
+
+        /// <summary>
+        /// Disables this form, then shows the waiting dialog modally on a task thread, so this
+        /// thread returns at once and the dialog runs its own message loop.
+        /// </summary>
+        public void startWait()
+        {
+            this.Enabled = false;
+            Task.Factory.StartNew(() =>
+            {
+                wa = new Waiting.wait();
+                wa.StartPosition = FormStartPosition.Manual;
+                Point point = new Point();
+                // Centres the dialog on this form, e.g. form at X=100, width 800, dialog width 200
+                // gives X = 100 + 400 - 100 = 400.
+                point.X = this.Location.X + this.Width / 2 - wa.Width / 2;
+                point.Y = this.Location.Y + this.Height / 2 - wa.Height / 2;
+                wa.Location = point;
+                wa.ShowDialog();
+            });
+        }
+        /// <summary>
+        /// Waits one second before closing, so the dialog stays up for at least that long after the
+        /// work ends; this blocks the calling thread.
+        /// </summary>
+        public void stopWait()
+        {
+            Thread.Sleep(1000);
+            this.Enabled = true;
+            // wa stays null until a start call has run its task, so a stop with no start only
+            // re-enables the form.
+            if (wa != null)
+            {
+                wa.Close();
+            }
+        }
+
+        /// <summary>
+        /// Same as startWait but leaves this form enabled.
+        /// </summary>
+        public void startWait2()
+        {
+            Task.Factory.StartNew(() =>
+            {
+                wa = new Waiting.wait();
+                wa.StartPosition = FormStartPosition.Manual;
+                Point point = new Point();
+                point.X = this.Location.X + this.Width / 2 - wa.Width / 2;
+                point.Y = this.Location.Y + this.Height / 2 - wa.Height / 2;
+                wa.Location = point;
+                wa.ShowDialog();
+            });
+        }
+        public void stopWait2()
+        {
+            Thread.Sleep(1000);
+            if (wa != null)
+            {
+                wa.Close();
+            }
+        }
+        delegate void MyDel(string name);
+        delegate void MyDel2(string name,string prog);
+        delegate void MyDel3(List<DownloadList> DownloadList);
+        delegate void MyDel4();
+        delegate void MyDel5(DownloadList one, string prog);
+        delegate void MyDel6();
+        public static string Current_jobid = "";
+        public static bool IsLogin = false;
+
+        public static bool download_is_on = false;
+        public static bool upload_is_on = false;
+        static Thread com1 = new Thread(new ThreadStart(ThreadTest));
+        static Thread com2 = new Thread(new ThreadStart(ThreadTest));
+        static Thread com3 = new Thread(new ThreadStart(ThreadTest));
+        static Thread com4 = new Thread(new ThreadStart(ThreadTest));
+        static Thread com5 = new Thread(new ThreadStart(ThreadTest));
+        private static BlockingCollection<DownloadList> LoopList = new BlockingCollection<DownloadList>();
+
+
+
+        public static string ServerPhoneNum1 = "10000000000";
+        public static string ServerQQNum = "100000000";
+        public static string Owener = "dralalor";
+        public static int downloadloop_looptime = (int)60 * 1000;   
+        public static int uploadloop_looptime = (int)60 * 1000;
+
+        public static int Ana_TimeOutSec2 = 60;
+        /// <summary>
+        /// Fixed at 60 seconds when the class is first used.
+        /// </summary>
+        public static TimeSpan Ana_TimeOut2 = new TimeSpan(0, 0, Ana_TimeOutSec2);
+
+        public static Form map_current_root_form = null;//windowid
+        public static Form UnZip_form = null;//windowid
+
+        //当前客户端版本
+        public static string ClientVersion = "";
+
+        //提交jobid申请ID信息
+        public static int APP_ID = 0;
+        public static string SECRET_ID = "";
+        public static string SECRET_KEY = "";
+        //判断是否有用object_key复合成的文件目录
+        public static bool IsSpecial = false;
+
+        /// <summary>
+        /// One shared HttpClient for the whole session.
+        /// </summary>
+        public static HttpClient client = new HttpClient();
+    }
+}
