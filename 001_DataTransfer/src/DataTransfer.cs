@@ -215,7 +215,7 @@ namespace DataTransfer
     /// 下行数据表结构
     /// </summary>
     [Serializable]
-    public class DownloadList
+    public partial class DownloadList
     {
         public string username;//下载用户
         public string sorceFileName;//服务器在自己服务器中的文件
@@ -270,7 +270,7 @@ namespace DataTransfer
         public int id;
     }
     [Serializable]
-    public class JobInfo
+    public partial class JobInfo
     {
         public int id;//这个是数据库相关的一个唯一序列号
         public string UserName;//该任务创建者
@@ -336,7 +336,7 @@ namespace DataTransfer
         public int user_count;
     }
     [Serializable]
-    public class JobInfo_details
+    public partial class JobInfo_details
     {
         public string SoftwareVersion;//软件版本
         public string Render_type;//渲染类型

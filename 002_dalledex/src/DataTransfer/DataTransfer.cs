@@ -43,48 +43,20 @@ namespace DataTransfer
     /// Render settings nested under JobInfo.jobinfo_details. The submit handlers fill only the
     /// fields their software needs and leave the rest null.
     /// </summary>
-    public class jobinfo_details
+    public partial class JobInfo_details
     {
         public string Batch_upload_host_path { get; set; }
         public string Batch_upload_plugin { get; set; }
-        public bool Need_Second_Render { get; set; }
-        public string Photons_Frame_Range { get; set; }
-        public string Photons_intervals { get; set; }
-        public string Photons_small_size { get; set; }
         /// <summary>
         /// The four plugin lists are created in the JobInfo constructor, so the submit handlers can
         /// call Add on them without a null check.
         /// </summary>
         public List<string> Plugin_RenderingItem { get; set; }
-        /// <summary>
-        /// Each entry is a selected list item with "$$$" appended by the submit handlers.
-        /// </summary>
-        public List<string> Plugin_renderer { get; set; }
         public List<String> Plugin_Scarlet_RenderingItem { get; set; }
         public List<string> Plugin_Vray_RenderingItem { get; set; }
-        public string RenderFile { get; set; }
-        public string RenderFile_inServer { get; set; }
 
-        public string Maya_project_root { get; set; }
-        /// <summary>
-        /// Holds the animation/still choice from the 3ds Max form, either "动画序列" or "效果图".
-        /// </summary>
-        public string Render_type { get; set; }
         public string SenceFileFile_Url { get; set; }
-        public string SoftwareVersion { get; set; }
         public string User_output_path { get; set; }
-        public string primary_engine { get; set; }
-        public string primary_engine_photon { get; set; }
-        /// <summary>
-        /// Holds the primary engine mode text, for example "Light Cache" or "Incremental add to
-        /// current map". Need_Second_Render is derived from this value.
-        /// </summary>
-        public string primary_engine_type { get; set; }
-        public string secondary_engine { get; set; }
-        public string secondary_engine_photon { get; set; }
-        public string secondary_engine_type { get; set; }
-        public bool IsVray_GiOn { get; set; }
-        public bool IsVray { get; set; }
 //安装插件用
         public string pluginpath { get; set; }
         public string pluginname { get; set; }
@@ -95,7 +67,7 @@ namespace DataTransfer
     /// Job record the submit forms build. obj2Binary serializes it into the "jobstring" field of
     /// the save-job request.
     /// </summary>
-    public class JobInfo
+    public partial class JobInfo
     {
 
         public string debug_info { get; set; }
@@ -106,11 +78,9 @@ namespace DataTransfer
         public string client_version { get; set; }
         public DateTime FirstRenderTime { get; set; }
         public string _id { get; set; }
-        public bool Can_Upload { get; set; }
 
         public int Error_count { get; set; }
         public string Errors { get; set; }
-        public string Frame_Range { get; set; }
         public string InstanceType { get; set; }
         public bool IsCafeInCrowd { get; set; }
 
@@ -118,11 +88,8 @@ namespace DataTransfer
         public bool IsTeamRender { get; set; }
         public string JobLastStatus { get; set; }
         public int JobPriority { get; set; }
-        public string JobType { get; set; }
         public int Job_Renderer_id { get; set; }
         public int Job_user_id { get; set; }
-        public jobinfo_details jobinfo_details { get; set; }
-        public DateTime LastActiveTime { get; set; }
         public int PendingStatus { get; set; }
         /// <summary>
         /// Money amounts are decimal here, while Price is a long and RealCost is an int.
@@ -132,33 +99,17 @@ namespace DataTransfer
         public int PrepaidTime { get; set; }
         public long Price { get; set; }
         public string ProcessList { get; set; }
-        public string Project_name { get; set; }
         public int RealCost { get; set; }
         public decimal RenderCost { get; set; }
-        public string SoftWare { get; set; }
         public decimal Total_Cost { get; set; }
         public decimal Total_Minutes { get; set; }
 
         public string availabilityzone { get; set; }
         public string email_address { get; set; }
-        public bool isDeleted { get; set; }
 
-        public bool isPause { get; set; }
-        public bool isDownloadPause { get; set; }
         public bool timeExhausted { get; set; }
 
-        public string JobProgress { get; set; }
-        public string JobStatus_text { get; set; }
-        public string UserOutputPath { get; set; }
 
-        public bool IsDemoNeed { get; set; }
-        public string Demo_resolution_ratio { get; set; }
-        /// <summary>
-        /// Entries are appended in text-box order (first, second, third) and empty boxes are
-        /// skipped, so the list holds 0 to 3 values. An index therefore does not always map to the
-        /// same text box.
-        /// </summary>
-        public List<int?> DemoFrames { get; set; }//小样序列，0，1，2，保存帧数，=0表示第一帧，=1第二帧，=2第三帧
 
 
         /// <summary>
@@ -186,13 +137,13 @@ namespace DataTransfer
             timeExhausted = false;
             // The nested details object and its lists are created eagerly. Callers rely on them
             // being non-null.
-            jobinfo_details = new jobinfo_details();
+            jobinfo_details = new JobInfo_details();
             jobinfo_details.Plugin_renderer = new List<string>();
             jobinfo_details.Plugin_Scarlet_RenderingItem = new List<String>();
             jobinfo_details.Plugin_Vray_RenderingItem = new List<string>();
             jobinfo_details.Plugin_RenderingItem = new List<string>();
 
-            DemoFrames = new List<int?>();
+            DemoFrames = new List<int>();
             JobLastStatus = "";
             // Every job built by these forms is a manual render job. The submit handlers set this
             // value again explicitly.
@@ -305,14 +256,11 @@ namespace DataTransfer
     /// One downloadable result file. The grid shows cu.UserOutputPath + "\" + sorceFileName as the
     /// local target.
     /// </summary>
-    public class DownloadList
+    public partial class DownloadList
     {
         public List<string> Batch_upload_host_path { get; set; }
         public string _id { get; set; }
-        public long length { get; set; }
-        public string jobid { get; set; }
         public string email { get; set; }
-        public string sorceFileName { get; set; }
         public string missionid { get; set; }
         public string taskid { get; set; }
         public string cosurl { get; set; }
@@ -321,11 +269,6 @@ namespace DataTransfer
         public string outputBucket { get; set; }
         public string outputpath { get; set; }
         public string region { get; set; }
-        /// <summary>
-        /// Must be non-null for every item passed to AddDownLoadList, because UserOutputPath is
-        /// read from it without a check.
-        /// </summary>
-        public JobInfo cu { get; set; }//job info
 
     }
 }

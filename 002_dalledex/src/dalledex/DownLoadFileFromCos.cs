@@ -199,7 +199,7 @@ namespace dalledex
 
             var param = (AddParams2)data;
             DownloadList item = param.a;
-            int index = param.b;
+            HttpClient index = param.b;
             var mainview = param.d;
             mainview.modifiDowndataPros(item, " 正在下载 " + (item.BlockNeedUpload + 1) + "/" + item.allBlock);
             string fileName = System.IO.Path.GetFileName(item.sorceFileName);
@@ -368,7 +368,7 @@ namespace dalledex
         {
             try
             {
-                string root = Path.GetFullPath(baseFolder).TrimEnd('\\') + "\\";
+                string root = Path.GetFullPath(baseFolder.TrimEnd('\\') + "\\");
                 string full = Path.GetFullPath(baseFolder + "\\" + relativePath);
                 return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
             }

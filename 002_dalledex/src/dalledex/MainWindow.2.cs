@@ -324,7 +324,7 @@ namespace dalledex
                 this.button47_Click(null, null);
 
                 tabControl_top.SelectedTab = tabPage_jobinfo;
-                tabControl2.SelectedTab = tabPage12;
+                tabControl3.SelectedTab = tabPage12;
             }
         }
 

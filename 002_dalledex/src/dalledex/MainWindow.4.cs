@@ -1,8 +1,6 @@
 using DataTransfer;
-using Item;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RenderManager;
 using dalledex.Submit;
 using System;
 using System.Collections.Concurrent;

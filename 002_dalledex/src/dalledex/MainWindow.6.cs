@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.IO.Compression;
 using System.Windows.Forms;
-using IrisSkin4;
 using DataTransfer;
 using System.Drawing;
 using System.Net.Http;
@@ -90,9 +89,6 @@ namespace dalledex
         }
         delegate void MyDel(string name);
         delegate void MyDel2(string name,string prog);
-        delegate void MyDel3(List<DownloadList> DownloadList);
-        delegate void MyDel4();
-        delegate void MyDel5(DownloadList one, string prog);
         delegate void MyDel6();
         public static string Current_jobid = "";
         public static bool IsLogin = false;

@@ -4,18 +4,9 @@ using Newtonsoft.Json;
 
 using RenderControlServer;
 
-using Render_Client.cls;
-
 using dalledex.analysis;
 
-using dalledex.Files;
-using dalledex.MsgBoxHelper;
 using dalledex.Waiting;
-
-using Render_Client;
-
-using Render_Client.Dialogs;
-using Render_Client.Properties;
 
 using Sunisoft.IrisSkin;
 
@@ -40,8 +31,6 @@ namespace dalledex
 		private bool textBox1_copy_complete;
 
 		private bool textBox5_copy_complete;
-
-		private bool textBox26_complete;
 
 		private bool textBox22_complete;
 

@@ -10,6 +10,17 @@ using System.Windows;
 
 
 namespace dalledex {
+    static class Program {
+        /// <summary>
+        /// Starts the Windows Forms application with the main window.
+        /// </summary>
+        [System.STAThread]
+        static void Main() {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainWindow());
+        }
+    }
     /// <summary>
     /// Bundles what a background transfer job needs into one object, so it can be passed through a
     /// single-argument start call. Holds references only; the HttpClient, token source and window

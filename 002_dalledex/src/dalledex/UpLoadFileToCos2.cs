@@ -1,5 +1,6 @@
 using DataTransfer;
 using Newtonsoft.Json.Linq;
+using QCloud.CosApi.Api;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,16 +1,18 @@
+using System.Configuration;
+
 namespace dalledex
 {
-    class connect_address
+    static partial class connect_address
     {
-        private static string web_address2 = "http://www.cloudjobs.example:14059/";
-        private static string web_address = "http://www.cloudjobs.example/";
+        private static string web_address2 = ConfigurationManager.AppSettings["web_address2"];
+        private static string web_address = ConfigurationManager.AppSettings["web_address"];
        
 
         public static string login = web_address + "Account/Login2";
         public static string GetFilelist = web_address2 + "File2/GetFilelist";
         public static string Add_Driver = web_address + "File2/Add_Driver";
         public static string Get_Driver = web_address + "File2/Get_Driver";
-        public static string register = "http://203.0.113.47/Account/Register";
+        public static string register = ConfigurationManager.AppSettings["register"];
         public static string web_uploader = "http://www.baidu.com";
         public static string web_file_manager = "http://www.baidu.com";
         public static string uploadfile = web_address + "api/Upload_winform";
@@ -36,6 +38,10 @@ namespace dalledex
         public static string startJob = web_address + "Job/startJob";
         public static string pauseJob = web_address + "Job/pauseJob";
         public static string deleteJob = web_address + "Job/deleteJob";
+        /// <summary>
+        /// startDownLoad, pauseDownLoad, startUpLoad and pauseUpLoad reply with the plain text "ok"
+        /// on success, and the job-list menu handlers check for exactly that string.
+        /// </summary>
         public static string startDownLoad = web_address + "Job/startDownLoad";
         public static string pauseDownLoad = web_address + "Job/pauseDownLoad";
         public static string changeDownloadPath = web_address + "Job/changeDownloadPath";
@@ -47,6 +53,10 @@ namespace dalledex
         public static string Get_need_upload = web_address + "Job/Get_need_upload";
         public static string Set_UploadToCosComplete = web_address + "Job/Set_UploadToCosComplete";
         public static string Save_Job_and_upload_temp = web_address + "Job/Save_Job_and_upload_temp";
+        /// <summary>
+        /// Used just before opening the job dialog, to fetch the exist, lost and uploaded file
+        /// lists.
+        /// </summary>
         public static string Get_upload_temp_lost_exist = web_address + "Job/Get_upload_temp_lost_exist";
         public static string ClientGetUploadList = web_address + "CosUpload/ClientGetUploadList";
         public static string pauseUpLoad = web_address + "Job/pauseUpLoad";
@@ -58,6 +68,9 @@ namespace dalledex
         public static string add_mail_text2= web_address + "Job/add_mail_text2";
         public static string client_has_new_mail = web_address + "Job/client_has_new_mail";
 
+        /// <summary>
+        /// Replies with the balance text as shown, or "fail".
+        /// </summary>
         public static string getUserbalance = web_address + "Job/getUserbalance";
 
     }

@@ -1,3 +1,5 @@
+using System.Configuration;
+
 namespace dalledex
 {
     /// <summary>
@@ -5,18 +7,15 @@ namespace dalledex
     /// static fields and not constants, so they are evaluated once when the class is first used,
     /// and later changes to root do not affect them.
     /// </summary>
-    public static class connect_address
+    public static partial class connect_address
     {
         //服务根目录
-        public static string root = "http://renderfarm.example/";
+        public static string root = ConfigurationManager.AppSettings["root"];
 
         //退出客户端命令。
         public static string quit = root + "Quit";
 
-        //注册连接
-        public static string register = "http://portal.example/home/register.html";
 
-        public static string login = root + "LoginFromDesktopClient";
 
         public static string logout = root + "LogoutFromDesktopClient";
 
@@ -54,13 +53,8 @@ namespace dalledex
         public static string get_reference_maya = root + "download/refermaya/";
 
         public static string RenameJob = root + "RenameJob";
-        //重下
-        public static string reDownload = root + "reDownload";
 
-        public static string changeDownloadPath = root + "changeDownloadPath";
 
-        public static string changeProjectName = root + "changeProjectName";
-        public static string changeRemarks = root + "changeRemarks";
         public static string changeProcessShow = root + "changeProcessShow";
 
         public static string getUserJobs = root + "getUserJobs";
@@ -172,11 +166,6 @@ namespace dalledex
         public static string stop_distribute = root + "stop_distribute";
         public static string get_task_info = root + "get_task_info";
 
-        /// <summary>
-        /// Used just before opening the job dialog, to fetch the exist, lost and uploaded file
-        /// lists.
-        /// </summary>
-        public static string Get_upload_temp_lost_exist = root + "Get_upload_temp_lost_exist";
 
         public static string is_oss = root + "is_oss";
         public static string get_task_files = root + "get_task_files";
@@ -203,20 +192,8 @@ namespace dalledex
 
         public static string submit_coin = root + "submit_coin";
         public static string get_charge_list = root + "get_charge_list";
-        /// <summary>
-        /// These four endpoints reply with the plain text "ok" on success, and the job-list menu
-        /// handlers check for exactly that string.
-        /// </summary>
-        public static string startDownLoad = root + "startDownLoad";
-        public static string pauseDownLoad = root + "pauseDownLoad";
-        public static string startUpLoad = root + "startUpLoad";
-        public static string pauseUpLoad = root + "pauseUpLoad";
 
         public static string get_Merge_list = root + "get_Merge_list";
-        /// <summary>
-        /// Replies with the balance text as shown, or "fail".
-        /// </summary>
-        public static string getUserbalance = root + "getUserbalance";
 
         //获取server端目前版本
         public static string get_servers = root + "get_servers";

@@ -3,7 +3,6 @@ using System;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using HttpsPackage.Request;
 
 namespace dalledex.SubmitLocal
 {
