@@ -451,7 +451,23 @@ namespace dalledex
 
         private void button2_Click(object sender, EventArgs e)
         {
-            Process.Start(connect_address.register);
+            OpenLink(connect_address.register);
+        }
+
+        /// <summary>
+        /// Hands a link to the system browser. Mono can't open a URL through the shell, so there
+        /// xdg-open takes it.
+        /// </summary>
+        public static void OpenLink(string url)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", url);
+            }
+            else
+            {
+                Process.Start(url);
+            }
         }
 
         private void button4_Click(object sender, EventArgs e)

@@ -678,13 +678,13 @@ namespace dalledex
         private void button5_Click(object sender, EventArgs e)
         {
             string url = "http://wpa.qq.com/msgrd?v=3&uin="+ServerQQNum+"&site=qq&menu=yes";
-            System.Diagnostics.Process.Start(url);
+            OpenLink(url);
         }
 
         private void button36_Click(object sender, EventArgs e)
         {
             string url = "http://wpa.qq.com/msgrd?v=3&uin=" + ServerQQNum + "&site=qq&menu=yes";
-            System.Diagnostics.Process.Start(url);
+            OpenLink(url);
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -98,7 +98,19 @@ namespace dalledex
         private void button10_Click(object sender, EventArgs e)
         {
             string chatUrl = "http://wpa.qq.com/msgrd?v=3&uin=" + ServerQQNum + "&site=qq&menu=yes";
-            Process.Start(chatUrl);
+            OpenLink(chatUrl);
+        }
+
+        /// <summary>
+        /// Mono's grid deletes the selected row on the Delete key without raising UserDeletingRow,
+        /// which would leave that row's analysis running; there the handler runs here first.
+        /// </summary>
+        private void dataGridView5_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete && dataGridView5.CurrentRow != null && Type.GetType("Mono.Runtime") != null)
+            {
+                dataGridView5_UserDeletingRow(sender, new DataGridViewRowCancelEventArgs(dataGridView5.CurrentRow));
+            }
         }
 
         /// <summary>
@@ -815,6 +827,7 @@ namespace dalledex
             this.dataGridView5.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView5_CellContentClick);
             this.dataGridView5.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView5_CellMouseClick);
             this.dataGridView5.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dataGridView5_UserDeletingRow);
+            this.dataGridView5.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView5_KeyDown);
             // 
             // analysis_SoftwareVersion
             // 
