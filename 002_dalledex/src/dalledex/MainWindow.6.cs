@@ -28,7 +28,7 @@ namespace dalledex
         public static TimeSpan Ana_TimeOut = new TimeSpan(0, Ana_TimeOutMin, 0);
 
         /// <summary>
-        /// Disables this form, then shows the waiting dialog modally on a task thread, so this
+        /// Disables this form, then shows the waiting dialog on a task thread, so this
         /// thread returns at once and the dialog runs its own message loop.
         /// </summary>
         public void startWait()
@@ -44,7 +44,7 @@ namespace dalledex
                 point.X = this.Location.X + this.Width / 2 - wa.Width / 2;
                 point.Y = this.Location.Y + this.Height / 2 - wa.Height / 2;
                 wa.Location = point;
-                wa.ShowDialog();
+                Application.Run(wa);
             });
         }
         /// <summary>
@@ -76,7 +76,7 @@ namespace dalledex
                 point.X = this.Location.X + this.Width / 2 - wa.Width / 2;
                 point.Y = this.Location.Y + this.Height / 2 - wa.Height / 2;
                 wa.Location = point;
-                wa.ShowDialog();
+                Application.Run(wa);
             });
         }
         public void stopWait2()

@@ -4,7 +4,7 @@ namespace dalledex.Waiting
 {
     /// <summary>
     /// Small borderless "please wait" box. MainWindow.startWait/startWait2 place it over the main
-    /// window and show it modally from a task; stopWait closes it.
+    /// window and show it from a task in its own message loop; stopWait closes it.
     /// </summary>
     public class wait : Form
     {
