@@ -38,7 +38,12 @@ namespace QCloud.CosApi.Api
 
         private string Send(string method, string bucketName, string remotePath, byte[] body)
         {
-            string url = ConfigurationManager.AppSettings["cos"] + appId + "/" + bucketName + "/" + Uri.EscapeDataString(remotePath.TrimStart('/')).Replace("%2F", "/");
+            // Read from the config file itself: under Mono, System.Web (HttpUtility) replaces the
+            // configuration system when it runs in a non-default AppDomain, such as the test
+            // runner's, and ConfigurationManager.AppSettings is empty from then on.
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            string cos = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).AppSettings.Settings["cos"].Value;
+            string url = cos + appId + "/" + bucketName + "/" + Uri.EscapeDataString(remotePath.TrimStart('/')).Replace("%2F", "/");
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = method;
             request.Timeout = timeOut * 1000;

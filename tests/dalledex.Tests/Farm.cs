@@ -131,6 +131,7 @@ namespace dalledex.Tests
         public void Dispose()
         {
             server.Stop();
+            try { Directory.Delete(Data, true); } catch (IOException) { }
         }
     }
 }

@@ -109,6 +109,8 @@ namespace dalledex.Tests
             else if (owner is FileDialog)
             {
                 string path = Next<string>(answers, f);
+                // Closing Mono's file dialog while it still fills its file view deadlocks it.
+                Thread.Sleep(1000);
                 f.BeginInvoke(new Action(() =>
                 {
                     ((Control)Get(owner, "fileNameComboBox")).Text = path;

@@ -538,7 +538,7 @@ namespace dalledex
                                     Task.WaitAll(normal, normal2, normal3);
                                 }
                             }
-                            label60.Text = "无";
+                            BeginInvoke(new Action(() => label60.Text = "无"));
 
                             //
                             // 以上传
@@ -587,10 +587,12 @@ namespace dalledex
                         Point1.Y = this.Location.Y + this.Height / 2 - jw.Height / 2;
                         jw.Location = Point1;
                         DialogResult dr = jw.ShowDialog();
+                        jw.Dispose();
                         if (dr == DialogResult.Yes)
                         {
                             SubmitLocal.Control_max_submit_local_window cmsl = new SubmitLocal.Control_max_submit_local_window(this, job_data);
                             cmsl.ShowDialog();
+                            cmsl.Dispose();
                         }
                     }
                     else

@@ -350,6 +350,7 @@ namespace dalledex
                         pFrmPoint.Y = this.Location.Y + this.Height / 2 - f.Height / 2;
                         f.Location = pFrmPoint;
                         f.ShowDialog();
+                        f.Dispose();
                     }
                     else
                     {

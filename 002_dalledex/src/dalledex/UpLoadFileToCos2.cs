@@ -226,7 +226,7 @@ namespace dalledex
                                     String back = "";
                                     string bucket = "dralalor";
                                     CosCloud cos = new CosCloud(appID_, secretId_, secretKey_, 120);
-                                    main.label60.Text = uploadfile.localPath;
+                                    main.BeginInvoke(new Action(() => main.label60.Text = uploadfile.localPath));
                                     back = cos.UploadFile(bucket, upload_path_name, saveFilename0);
 
                                     JObject json = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(back);
