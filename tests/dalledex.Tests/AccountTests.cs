@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -56,13 +57,48 @@ namespace dalledex.Tests
             Ui.Do(() => Assert.True(farm.Fresh.Visible));
         }
 
-        [Fact]
-        public void RegisterAddressIsAPageOfTheFarm()
+        /// <summary>
+        /// Clicks the buttons with a stand-in xdg-open first on the PATH, and answers the links
+        /// it was handed.
+        /// </summary>
+        static string[] Opened(MainWindow window, params string[] buttons)
         {
+            string bin = Path.Combine(Path.GetTempPath(), "dalledex-browser-" + Guid.NewGuid().ToString("N"));
+            string log = Path.Combine(bin, "opened.txt");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + log + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                foreach (string button in buttons) Ui.Run(() => Ui.Click(Ui.Get(window, button)));
+                Ui.Until(() => File.Exists(log) && File.ReadAllLines(log).Length == buttons.Length);
+                return File.ReadAllLines(log);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(bin, true);
+            }
+        }
+
+        [Fact]
+        public void RegisterOpensThePageOfTheFarmInTheBrowser()
+        {
+            string[] opened = Opened(farm.Fresh, "button2");
+            Assert.Equal(new[] { connect_address.register }, opened);
             using (var web = new WebClient())
             {
-                Assert.Contains("<html", web.DownloadString(connect_address.register));
+                Assert.Contains("<html", web.DownloadString(opened[0]));
             }
+        }
+
+        [Fact]
+        public void ContactButtonsOpenTheChatLink()
+        {
+            string chat = "http://wpa.qq.com/msgrd?v=3&uin=" + MainWindow.ServerQQNum + "&site=qq&menu=yes";
+            Assert.Equal(new[] { chat, chat, chat }, Opened(farm.Window, "button5", "button36", "button10"));
         }
 
         [Fact]

@@ -43,7 +43,13 @@ namespace dalledex.Tests
             second.isPause = true;
             int b = Farm.SaveJob(second);
 
-            Ui.Do(() => MainWindow.Current_jobid = a.ToString());
+            DataGridViewRow clicked = farm.Row(a);
+            Ui.Do(() =>
+            {
+                farm.Grid("dataGridView1").CurrentCell = clicked.Cells["Project_name"];
+                Ui.Call(farm.Grid("dataGridView1"), "OnCellClick", new DataGridViewCellEventArgs(2, clicked.Index));
+            });
+            Farm.SaveJob(Farm.NewJob(Name()));
             DataGridViewRow rowA = farm.Row(a);
             Ui.Do(() =>
             {
