@@ -17,27 +17,7 @@ namespace RenderControlServer
             MaxProperty result = new MaxProperty();
             foreach (string line in Lines(text))
             {
-                string value;
-                if (Value(line, "renderWidth=", out value))
-                {
-                    result.renderWidth = value;
-                }
-                else if (Value(line, "renderHeight=", out value))
-                {
-                    result.renderHeight = value;
-                }
-                else if (Value(line, "currentCamera=", out value))
-                {
-                    result.Current_Camera = value;
-                }
-                else if (Value(line, "camera=", out value))
-                {
-                    result.Cameras.Add(value);
-                }
-                else if (Value(line, "map=", out value))
-                {
-                    AddMap(value, result.MapPathListOld, result.MapPathListNew);
-                }
+                Common(line, result);
             }
             return result;
         }
@@ -48,27 +28,11 @@ namespace RenderControlServer
             foreach (string line in Lines(text))
             {
                 string value;
-                if (Value(line, "renderWidth=", out value))
+                if (Common(line, result))
                 {
-                    result.renderWidth = value;
+                    continue;
                 }
-                else if (Value(line, "renderHeight=", out value))
-                {
-                    result.renderHeight = value;
-                }
-                else if (Value(line, "currentCamera=", out value))
-                {
-                    result.Current_Camera = value;
-                }
-                else if (Value(line, "camera=", out value))
-                {
-                    result.Cameras.Add(value);
-                }
-                else if (Value(line, "map=", out value))
-                {
-                    AddMap(value, result.MapPathListOld, result.MapPathListNew);
-                }
-                else if (Value(line, "rendStart=", out value))
+                if (Value(line, "rendStart=", out value))
                 {
                     result.startFrame = value.TrimEnd('f');
                 }
@@ -82,6 +46,39 @@ namespace RenderControlServer
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// Reads the size, camera and map lines both scripts write; false for any other line.
+        /// </summary>
+        private static bool Common(string line, MaxProperty result)
+        {
+            string value;
+            if (Value(line, "renderWidth=", out value))
+            {
+                result.renderWidth = value;
+            }
+            else if (Value(line, "renderHeight=", out value))
+            {
+                result.renderHeight = value;
+            }
+            else if (Value(line, "currentCamera=", out value))
+            {
+                result.Current_Camera = value;
+            }
+            else if (Value(line, "camera=", out value))
+            {
+                result.Cameras.Add(value);
+            }
+            else if (Value(line, "map=", out value))
+            {
+                AddMap(value, result.MapPathListOld, result.MapPathListNew);
+            }
+            else
+            {
+                return false;
+            }
+            return true;
         }
 
         /// <summary>

@@ -3,22 +3,17 @@ using System.Collections.Generic;
 namespace RenderControlServer
 {
     /// <summary>
-    /// What the analysis of a Maya scene found (see AnalyaisProcess.Analysis_Maya_Maps).
+    /// What the analysis of a Maya scene found (see AnalyaisProcess.Analysis_Maya_Maps): the
+    /// size, cameras and maps as for 3ds Max, plus the frame range and render layers.
     /// </summary>
-    public class MayaProperty
+    public class MayaProperty : MaxProperty
     {
-        public string renderWidth;
-        public string renderHeight;
-        public string Current_Camera;
         public string startFrame;
         public string endFrame;
-        public List<string> Cameras = new List<string>();
 
         /// <summary>
         /// Names of the renderable render layers.
         /// </summary>
         public List<string> RenderLayers = new List<string>();
-        public List<string> MapPathListOld = new List<string>();
-        public List<string> MapPathListNew = new List<string>();
     }
 }

@@ -366,6 +366,7 @@ namespace dalledex
             my_loaction.X = this.Location.X + (this.Width) / 2 - cloneWind.Width / 2;
             my_loaction.Y = this.Location.Y + (this.Height) / 2 - cloneWind.Height / 2;
             cloneWind.ShowDialog();
+            cloneWind.Dispose();
         }
         /// <summary>
         /// Returns false, and tells the user, when another row already uses check_path as its
@@ -480,6 +481,7 @@ namespace dalledex
             my_loaction.Y = this.Location.Y + (this.Height) / 2 - loginWind.Height / 2;
             loginWind.Location = my_loaction;
             loginWind.ShowDialog();
+            loginWind.Dispose();
         }
 
         /// <summary>

@@ -74,19 +74,6 @@ namespace dalledex
             this.Close();
         }
 
-        /// <summary>
-        /// The callers show this dialog modally and never dispose it. Under Mono such a form,
-        /// once it has owned a MessageBox, crashes the process when the finalizer lays it out with
-        /// its already finalized Font, so it disposes itself after ShowDialog returns.
-        /// </summary>
-        private void login_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            if (this.Modal)
-            {
-                this.BeginInvoke(new MethodInvoker(this.Dispose));
-            }
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -186,7 +173,6 @@ namespace dalledex
             this.Name = "login";
             this.ShowInTaskbar = false;
             this.Text = "用户登录";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.login_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -134,19 +134,6 @@ namespace dralalor_master
             this.Close();
         }
 
-        /// <summary>
-        /// The callers show this dialog modally and never dispose it. Under Mono such a form,
-        /// once it has owned a MessageBox, crashes the process when the finalizer lays it out with
-        /// its already finalized Font, so it disposes itself after ShowDialog returns.
-        /// </summary>
-        private void CloneJobWindow_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            if (this.Modal)
-            {
-                this.BeginInvoke(new MethodInvoker(this.Dispose));
-            }
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -308,7 +295,6 @@ namespace dralalor_master
             this.Name = "CloneJobWindow";
             this.ShowInTaskbar = false;
             this.Text = "克隆任务";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CloneJobWindow_FormClosed);
             this.Load += new System.EventHandler(this.CloneJobWindow_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
