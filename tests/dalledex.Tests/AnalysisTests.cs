@@ -44,6 +44,12 @@ namespace dalledex.Tests
                 Ui.Get<ListBox>(farm.Window, "listBox1").SelectedItem = "3dmax2018";
                 Ui.Call(farm.Control("label85"), "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { scene }), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
             });
+            return Finished(scene);
+        }
+
+        /// <summary>Waits until the analysis loop has ended the scene's analysis; answers its status.</summary>
+        string Finished(string scene)
+        {
             Ui.Until(() => !new[] { "等待分析", "正在分析" }.Contains((string)Row(scene).Cells["analysis_Status"].Value));
             return Ui.Do(() => (string)Row(scene).Cells["analysis_Status"].Value);
         }
@@ -62,6 +68,7 @@ namespace dalledex.Tests
         public void AnalysingASceneGivesItsMapsCamerasSizeAndFrames()
         {
             string scene = Scene();
+            Func<int> offThread = Ui.OffThread(farm.Grid("dataGridView5"));
             Assert.Equal("等待提交", Analyse(scene));
             Assert.Equal("2/4", Ui.Do(() => Row(scene).Cells["analysis_NotMiss_Sorce"].Value));
             JobInfo job = Analysed(scene);
@@ -72,6 +79,43 @@ namespace dalledex.Tests
             Assert.Equal(1080, job.jobinfo_details.renderHeight);
             Assert.Equal("5-20", job.Frame_Range);
             Assert.Equal(new[] { "room.max", "wood.jpg", "stone.png" }, Uploads(job));
+            // The analysis loop changes its rows on the UI thread, where the user edits them.
+            Assert.Equal(0, offThread());
+        }
+
+        /// <summary>
+        /// A Maya row (ayalysis_Loop's Maya branch; the page adds 3ds Max scenes only) runs the
+        /// Maya stand-in for maya2016, and what it found is kept in the row.
+        /// </summary>
+        [Fact]
+        public void AnalysingAMayaSceneKeepsWhatItFoundInTheRow()
+        {
+            Scene();
+            string scene = Map("shot.mb");
+            File.WriteAllText(scene, "width=1280\nheight=720\ncamera=persp\nmap=wood.jpg\nstart=1\nend=24\noutput=D:\\out\\shot.exr\nlayer=masterLayer\n");
+            var setting = new DataTransfer.Setting { maya2016_path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MaxHost.exe") };
+            File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Setting.ini"), serializer.obj2Binary(setting), Encoding.UTF8);
+            var job = new JobInfo { JobStatus_text = "等待分析", JobType = "自动渲染", SoftWare = "MAYA" };
+            job.jobinfo_details.SoftwareVersion = "maya2016";
+            job.jobinfo_details.RenderFile = scene;
+            Ui.Do(() =>
+            {
+                DataGridView grid = farm.Grid("dataGridView5");
+                DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+                row.Cells["analysis_SoftwareVersion"].Value = "maya2016";
+                row.Cells["analysis_File"].Value = scene;
+                row.Cells["analysis_Status"].Value = "等待分析";
+                row.Cells["analysis_Data"].Value = job;
+            });
+
+            Assert.Equal("等待提交", Finished(scene));
+            JobInfo analysed = Analysed(scene);
+            Assert.Equal(new[] { Map("wood.jpg") }, analysed.ExitMapList);
+            Assert.Equal("persp", analysed.jobinfo_details.Current_Camera);
+            Assert.Equal(1280, analysed.jobinfo_details.renderWidth);
+            Assert.Equal("1-24", analysed.Frame_Range);
+            Assert.Equal(new[] { "masterLayer" }, analysed.jobinfo_details.renderLayerList);
+            Assert.Equal(new[] { "shot.mb", "wood.jpg" }, Uploads(analysed));
         }
 
         [Fact]

@@ -150,8 +150,11 @@ namespace dalledex.Tests
             string path = Folder("old.txt");
             Select("old.txt");
             int said = Ui.Said.Count;
+            Func<int> offThread = Ui.OffThread(Grid);
             ClickUntil("button44", () => Names().Contains("new.txt"), "new.txt");
             Assert.Equal("重命名成功", Ui.Said[said]);
+            // The list is reloaded on the UI thread, which owns it.
+            Assert.Equal(0, offThread());
             Assert.True(File.Exists(Local(path, "new.txt")));
             Assert.False(File.Exists(Local(path, "old.txt")));
         }
@@ -161,8 +164,10 @@ namespace dalledex.Tests
         {
             string path = Folder();
             int said = Ui.Said.Count;
+            Func<int> offThread = Ui.OffThread(Grid);
             ClickUntil("button29", () => Names().Contains("scenes"), "scenes");
             Assert.Equal("创建文件夹成功", Ui.Said[said]);
+            Assert.Equal(0, offThread());
             Assert.True(Directory.Exists(Local(path, "scenes")));
         }
 
@@ -172,9 +177,11 @@ namespace dalledex.Tests
             string path = Folder("gone/", "gone.txt", "kept.txt");
             Select("gone", "gone.txt");
             int said = Ui.Said.Count;
+            Func<int> offThread = Ui.OffThread(Grid);
             ClickUntil("button3", () => Names().SequenceEqual(new[] { "kept.txt" }), DialogResult.OK);
             Assert.StartsWith("是否删除下列文件:", Ui.Said[said]);
             Assert.Equal("删除成功", Ui.Said[said + 1]);
+            Assert.Equal(0, offThread());
             Assert.False(Directory.Exists(Local(path, "gone")));
             Assert.False(File.Exists(Local(path, "gone.txt")));
         }
@@ -198,8 +205,10 @@ namespace dalledex.Tests
             Click("button32");
             DoubleClick("target");
             int said = Ui.Said.Count;
+            Func<int> offThread = Ui.OffThread(Grid);
             ClickUntil("button46", () => Names().Contains("a.txt"));
             Assert.Equal("移动成功", Ui.Said[said]);
+            Assert.Equal(0, offThread());
             Assert.True(File.Exists(Local(path, "target/a.txt")));
             Assert.False(File.Exists(Local(path, "a.txt")));
         }

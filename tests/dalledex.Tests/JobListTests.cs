@@ -65,6 +65,14 @@ namespace dalledex.Tests
                 Assert.Equal("任务暂停", rowB.Cells["jobStatus_txt"].Value);
                 Assert.Equal(Color.Pink, rowB.Cells["UserOutputPath"].Style.BackColor);
             });
+
+            // A key pressed in an empty list keeps the remembered job.
+            Ui.Do(() =>
+            {
+                farm.Grid("dataGridView1").Rows.Clear();
+                Ui.Call(farm.Grid("dataGridView1"), "OnKeyUp", new KeyEventArgs(Keys.Down));
+            });
+            Assert.Equal(a.ToString(), MainWindow.Current_jobid);
         }
 
         [Fact]
@@ -122,6 +130,8 @@ namespace dalledex.Tests
             farm.RightClick(id);
             ClickMenu("pauseUpload");
             Assert.True(Farm.Job(id).IsUploadPause);
+            // The job the upload loop holds is another one, and it keeps uploading.
+            Assert.False(farm.Window.current_upLoadJob.IsUploadPause);
             Assert.Equal("上传暂停", Cell(id, "jobStatus_txt"));
 
             farm.RightClick(id);

@@ -51,6 +51,20 @@ namespace dalledex.Tests
             return job;
         }
 
+        /// <summary>
+        /// Pastes text that is no number into a preview frame box, past its key filter, and
+        /// submits: the box turns pink and nothing reaches the farm. The box gets its text back.
+        /// </summary>
+        void PastedPreviewFrameIsHeldBack(string box, string submit)
+        {
+            string kept = Ui.Do(() => Control<TextBox>(box).Text);
+            int jobs = Farm.Jobs().Count;
+            Ui.Run(() => { Control<TextBox>(box).Text = "1O"; Ui.Click(farm.Control(submit)); });
+            Ui.Do(() => Assert.Equal(Color.Pink, Control<TextBox>(box).BackColor));
+            Assert.Equal(jobs, Farm.Jobs().Count);
+            Ui.Do(() => Control<TextBox>(box).Text = kept);
+        }
+
         string Cell(int id, string column)
         {
             DataGridViewRow row = farm.Row(id);
@@ -70,6 +84,7 @@ namespace dalledex.Tests
                 Control<TextBox>("textBox6_copy").Text = "10";
                 Control<ComboBox>("comboBox1_copy").Text = name;
             });
+            PastedPreviewFrameIsHeldBack("textBox6_copy", "button39_copy");
             JobInfo job = SubmitForm("button6_copy", "button39_copy", "textBox14_copy", " ", "\\scenes\\room.max");
 
             Assert.Equal(name, job.Project_name);
@@ -94,6 +109,7 @@ namespace dalledex.Tests
                 Control<CheckBox>("checkBox1_copy3").Checked = true;
                 Control<TextBox>("textBox6_copy3").Text = "4";
             });
+            PastedPreviewFrameIsHeldBack("textBox6_copy3", "button42");
             int said = Ui.Said.Count;
             Ui.Run(() => Ui.Click(farm.Control("checkBox1_copy3")));
             Assert.Equal("不渲染小样，可能会渲染大量错误结果，浪费渲染资金", Ui.Said[said]);
@@ -122,6 +138,7 @@ namespace dalledex.Tests
                 Control<ComboBox>("comboBox4").Text = name;
                 Control<TextBox>("textBox6_copy2").Text = "3";
             });
+            PastedPreviewFrameIsHeldBack("textBox6_copy2", "button41");
             JobInfo job = SubmitForm("button15", "button41", "textBox21", "", "\\proj");
 
             Assert.Equal(name, job.Project_name);

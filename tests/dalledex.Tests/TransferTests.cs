@@ -56,6 +56,16 @@ namespace dalledex.Tests
                 .Select(f => int.Parse(f.Substring(f.LastIndexOf("_Block_") + 7).Split('-')[0])).OrderBy(i => i).ToList();
         }
 
+        /// <summary>Shows a page of the job info tab (tabPage12 the job list, tabPage13 the downloads), as a user watching it.</summary>
+        void Show(string page)
+        {
+            Ui.Do(() =>
+            {
+                farm.Window.tabControl_top.SelectedTab = farm.Window.tabPage_jobinfo;
+                ((TabControl)farm.Control("tabControl3")).SelectedTab = (TabPage)farm.Control(page);
+            });
+        }
+
         void Click(string button)
         {
             Ui.Until(() => ((Control)farm.Control(button)).Enabled);
@@ -64,13 +74,40 @@ namespace dalledex.Tests
 
         /// <summary>
         /// Drops the file on label3, which lists it in gv_File and starts the upload as button27
-        /// does, once no upload runs. (The file dialog of button30 can deadlock under Mono when it
-        /// closes while it still draws its file view.)
+        /// does, once no upload runs unless told to drop it during one. (The file dialog of
+        /// button30 can deadlock under Mono when it closes while it still draws its file view.)
         /// </summary>
-        void Drop(string file)
+        void Drop(string file, bool duringAnUpload = false)
         {
-            Ui.Until(() => ((Control)farm.Control("button27")).Enabled);
+            if (!duringAnUpload) Ui.Until(() => ((Control)farm.Control("button27")).Enabled);
             Ui.Run(() => Ui.Call(farm.Control("label3"), "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link)));
+        }
+
+        /// <summary>The hash tag in the names of the file's temp chunk and progress file.</summary>
+        static string Tag(string file)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            using (var stream = File.OpenRead(file))
+            {
+                string digits = string.Concat(md5.ComputeHash(stream).Select(b => b.ToString()));
+                return digits.Substring(digits.Length - 6);
+            }
+        }
+
+        /// <summary>Saves a job whose files upload by themselves: the scene to its farm folder, the maps to maps\.</summary>
+        static int SubmitUpload(string scene, params string[] maps)
+        {
+            int id = int.Parse(Farm.Post(connect_address.Client_Get_New_Jobid).Replace("jobid=", ""));
+            JobInfo job = Farm.NewJob(Name());
+            job.id = id;
+            job.JobStatus_text = "等待上传";
+            job.Can_Upload = true;
+            foreach (string file in new[] { scene }.Concat(maps))
+            {
+                job.FileUploadedList.Add(file, new OneFileUploaded { localPath = file, serverPath = file == scene ? "" : "\\maps", localLength = new FileInfo(file).Length });
+            }
+            Assert.Equal("ok", Farm.Post(connect_address.Save_Job_and_upload_temp, "jobstring", serializer.obj2Binary(job)));
+            return id;
         }
 
         [Fact]
@@ -80,6 +117,30 @@ namespace dalledex.Tests
             Drop(file);
             Ui.Until(() => Upload(file) == null);
             Assert.True(Same(file, Path.Combine(farm.UserFolder, "uploader", Path.GetFileName(file))));
+        }
+
+        [Fact]
+        public void AFileDroppedDuringAnUploadWaitsForItAndNoBlockIsSentTwice()
+        {
+            string first = NewFile(NewFolder(), Name() + ".bin", 3 * Block + 100);
+            string second = NewFile(NewFolder(), Name() + ".bin", 100);
+            Drop(first);
+            Ui.Until(() => (Upload(first) ?? "").Contains("正在上传"));
+            Drop(second, true);
+            Ui.Until(() => Upload(first) == null && Upload(second) == null);
+            Assert.Equal(new[] { 0, 1, 2, 3 }, Stored(first));
+            Assert.Equal(new[] { 0 }, Stored(second));
+            Assert.True(Same(first, Path.Combine(farm.UserFolder, "uploader", Path.GetFileName(first))));
+            Assert.True(Same(second, Path.Combine(farm.UserFolder, "uploader", Path.GetFileName(second))));
+        }
+
+        [Fact]
+        public void AProgressTextReadsBackWhole()
+        {
+            string progress = Path.Combine(NewFolder(), "scene.max.temp.123456.db");
+            string text = string.Concat(Enumerable.Range(0, 40).Select(i => i + "/40,"));
+            FileReadAndWrite.FileStreamWriteFile(text, progress, FileMode.Create);
+            Assert.Equal(text, FileReadAndWrite.FileStreamReadFile(progress));
         }
 
         [Fact]
@@ -109,14 +170,9 @@ namespace dalledex.Tests
             string folder = NewFolder();
             string scene = NewFile(folder, "room.max", Block + 100);
             string map = NewFile(folder, "wood.jpg", 1000);
-            int id = int.Parse(Farm.Post(connect_address.Client_Get_New_Jobid).Replace("jobid=", ""));
-            JobInfo job = Farm.NewJob(Name());
-            job.id = id;
-            job.JobStatus_text = "等待上传";
-            job.Can_Upload = true;
-            job.FileUploadedList.Add(scene, new OneFileUploaded { localPath = scene, serverPath = "", localLength = Block + 100 });
-            job.FileUploadedList.Add(map, new OneFileUploaded { localPath = map, serverPath = "\\maps", localLength = 1000 });
-            Assert.Equal("ok", Farm.Post(connect_address.Save_Job_and_upload_temp, "jobstring", serializer.obj2Binary(job)));
+            Show("tabPage12");
+            Func<int> offThread = Ui.OffThread(farm.Grid("dataGridView1"));
+            int id = SubmitUpload(scene, map);
 
             farm.Row(id);
             Ui.Until(() => farm.Grid("dataGridView1").Rows.Cast<DataGridViewRow>().Any(r => r.Cells["id"].Value.Equals(id) && "上传完毕".Equals(r.Cells["jobStatus_txt"].Value))
@@ -125,6 +181,40 @@ namespace dalledex.Tests
             string op = Path.Combine(farm.UserFolder, "op" + id);
             Assert.True(Same(scene, Path.Combine(op, "room.max")));
             Assert.True(Same(map, Path.Combine(op, "maps", "wood.jpg")));
+            // The upload loop changes the job list on the UI thread, which also rebuilds it.
+            Assert.Equal(0, offThread());
+        }
+
+        [Fact]
+        public void AProgressFileLeftAtTheLastBlockSendsNoBlockPastIt()
+        {
+            string scene = NewFile(NewFolder(), Name() + ".max", 1000);
+            string progress = scene + ".temp." + Tag(scene) + ".db";
+            File.WriteAllText(progress, "0/1");
+            int id = SubmitUpload(scene);
+            Ui.Until(() => farm.Window.current_upLoadJob.id == id);
+            System.Threading.Thread.Sleep(3 * MainWindow.uploadloop_looptime);
+            Assert.Empty(Stored(scene));
+
+            File.Delete(progress);
+            Ui.Until(() => Farm.Job(id).IsUploadToCosComplete);
+            Assert.Equal(new[] { 0 }, Stored(scene));
+        }
+
+        [Fact]
+        public void AChunkThatCannotBeWrittenHoldsUpNoOtherJob()
+        {
+            string scene = NewFile(NewFolder(), Name() + ".max", 1000);
+            string chunk = scene + ".temp." + Tag(scene);
+            Directory.CreateDirectory(chunk);
+            int stuck = SubmitUpload(scene);
+            Ui.Until(() => farm.Window.current_upLoadJob.id == stuck);
+            int id = SubmitUpload(NewFile(NewFolder(), Name() + ".max", 1000));
+            Ui.Until(() => Farm.Job(id).IsUploadToCosComplete);
+            Assert.False(Farm.Job(stuck).IsUploadToCosComplete);
+
+            Directory.Delete(chunk);
+            Ui.Until(() => Farm.Job(stuck).IsUploadToCosComplete);
         }
 
         [Fact]
@@ -136,6 +226,8 @@ namespace dalledex.Tests
             string frame = NewFile(NewFolder(), "frame0001.exr", Block + 100);
             string output = Path.Combine(farm.Data, "output", id.ToString());
             string arrived = Path.Combine(job.UserOutputPath, "frame0001.exr");
+            Show("tabPage13");
+            Func<int> offThread = Ui.OffThread(farm.Grid("downloadGridView2"));
 
             Click("button34");
             Directory.CreateDirectory(output);
@@ -149,6 +241,9 @@ namespace dalledex.Tests
             Ui.Until(() => File.Exists(arrived));
             Assert.True(Same(frame, arrived));
             Assert.Equal(new[] { arrived }, Directory.GetFiles(job.UserOutputPath));
+            // The next pass clears the finished rows, on the UI thread that owns the grid.
+            Ui.Until(() => farm.Grid("downloadGridView2").Rows.Count == 0);
+            Assert.Equal(0, offThread());
         }
 
         [Fact]

@@ -42,6 +42,23 @@ namespace dalledex.Tests
         public static void Do(Action a) { marshal.Invoke(a); }
 
         /// <summary>
+        /// From now on counts the rows added or removed and the cells changed in the grid from a
+        /// thread other than the UI thread that owns it.
+        /// </summary>
+        public static Func<int> OffThread(DataGridView grid)
+        {
+            int count = 0;
+            Action seen = () => { if (grid.InvokeRequired) Interlocked.Increment(ref count); };
+            Do(() =>
+            {
+                grid.RowsAdded += (s, e) => seen();
+                grid.RowsRemoved += (s, e) => seen();
+                grid.CellValueChanged += (s, e) => seen();
+            });
+            return () => count;
+        }
+
+        /// <summary>
         /// Runs act on the UI thread and answers the dialogs it opens until it returns. A message
         /// box takes the next answer when that is a DialogResult, else OK; an input box, folder or
         /// file dialog takes the next string; any other dialog the next Action&lt;Form&gt;.

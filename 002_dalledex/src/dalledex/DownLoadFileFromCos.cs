@@ -109,8 +109,10 @@ namespace dalledex
                                             }
                                             else//如果一致，就意味着完成量是足够且正确的
                                             {
-                                                allreally_download_file_guid.Add(item.guid);
-
+                                                lock (allreally_download_file_guid)
+                                                {
+                                                    allreally_download_file_guid.Add(item.guid);
+                                                }
                                             }
                                         }
                                     }
@@ -175,13 +177,23 @@ namespace dalledex
                 {
                     if (allreally_download_file_guid.Count > 0)
                     {
-                        string str_allreally_download_file_guid = serializer.obj2Binary(allreally_download_file_guid);
+                        // The guids are copied under the lock the download threads add under, and only
+                        // those reported are removed, so a guid added meanwhile waits for the next report.
+                        List<string> reported;
+                        lock (allreally_download_file_guid)
+                        {
+                            reported = new List<string>(allreally_download_file_guid);
+                        }
+                        string str_allreally_download_file_guid = serializer.obj2Binary(reported);
                         List<KeyValuePair<string, string>> params_dic = new List<KeyValuePair<string, string>>();
                         params_dic.Add(new KeyValuePair<string, string>("allreally_download_file_guid", str_allreally_download_file_guid));
                         string re = HttpNetWork.post(MainWindow.client, connect_address.Add_downloaded_mark, params_dic);
                         if (re == "ok")
                         {
-                            allreally_download_file_guid.Clear();
+                            lock (allreally_download_file_guid)
+                            {
+                                allreally_download_file_guid.RemoveRange(0, reported.Count);
+                            }
                         }
 
                     }
@@ -247,7 +259,7 @@ namespace dalledex
                     }
                     catch
                     {
-                        finalResultPath = string3.Replace("old", "new");
+                        finalResultPath = dirInfo.DirectoryName + "\\new" + datestr + "_" + dirInfo.Name;
                     }
                 }
 
@@ -288,24 +300,26 @@ namespace dalledex
                     }
                     if (has_all_block && allblock > 1)//如果是多块，就拼装
                     {
-                        FileStream fs = new FileStream(saveCompleteFile, FileMode.Create);
-                        fs.Seek(0, SeekOrigin.Begin);
-                        byte[] file_content = new byte[1024 * 1024 * 2];
-                        for (int i = 0; i < allblock; i++)
+                        using (FileStream fs = new FileStream(saveCompleteFile, FileMode.Create))
                         {
-                            string PathString = CompleteBlockPath + "\\" + fileName + "_Block_" + i + "-" + allblock + "." + item.TempFileName.Substring(item.TempFileName.Length - 6, 6);
-                            FileStream fs2 = new FileStream(PathString, FileMode.Open);
-                            int r = 0;
-                            r = fs2.Read(file_content, 0, file_content.Length);
-                            while (r > 0)
+                            fs.Seek(0, SeekOrigin.Begin);
+                            byte[] file_content = new byte[1024 * 1024 * 2];
+                            for (int i = 0; i < allblock; i++)
                             {
-                                fs.Write(file_content, 0, r);
-                                r = fs2.Read(file_content, 0, r);
+                                string PathString = CompleteBlockPath + "\\" + fileName + "_Block_" + i + "-" + allblock + "." + item.TempFileName.Substring(item.TempFileName.Length - 6, 6);
+                                using (FileStream fs2 = new FileStream(PathString, FileMode.Open))
+                                {
+                                    int r = 0;
+                                    r = fs2.Read(file_content, 0, file_content.Length);
+                                    while (r > 0)
+                                    {
+                                        fs.Write(file_content, 0, r);
+                                        r = fs2.Read(file_content, 0, r);
+                                    }
+                                }
+                                File.Delete(PathString);
                             }
-                            fs2.Dispose();
-                            File.Delete(PathString);
                         }
-                        fs.Dispose();
 
                         if (File.Exists(finalResultPath))
                         {
@@ -318,7 +332,7 @@ namespace dalledex
                             }
                             catch
                             {
-                                finalResultPath = string3.Replace("old", "new");
+                                finalResultPath = dirInfo.DirectoryName + "\\new" + datestr + "_" + dirInfo.Name;
                             }
                         }
                         if (File.Exists(saveCompleteFile))
@@ -326,7 +340,10 @@ namespace dalledex
                             FileInfo dirInfo = new FileInfo(saveCompleteFile);
                             dirInfo.MoveTo(finalResultPath);
                         }
-                        allreally_download_file_guid.Add(item.guid);//返回下载成功标记
+                        lock (allreally_download_file_guid)
+                        {
+                            allreally_download_file_guid.Add(item.guid);//返回下载成功标记
+                        }
                     }
                     else if (allblock == 1)//如果只有一块，就直接把分块文件改名就行了
                     {
@@ -341,7 +358,7 @@ namespace dalledex
                             }
                             catch
                             {
-                                finalResultPath = string3.Replace("old", "new");
+                                finalResultPath = dirInfo.DirectoryName + "\\new" + datestr + "_" + dirInfo.Name;
                             }
                         }
 
@@ -350,7 +367,10 @@ namespace dalledex
                             FileInfo dirInfo = new FileInfo(saveCompleteBlockfile);
                             dirInfo.MoveTo(finalResultPath);
                         }
-                        allreally_download_file_guid.Add(item.guid);//返回下载成功标记
+                        lock (allreally_download_file_guid)
+                        {
+                            allreally_download_file_guid.Add(item.guid);//返回下载成功标记
+                        }
                     }
                 }
                 else

@@ -21,8 +21,14 @@ namespace dalledex
                     Encoder e = Encoding.UTF8.GetEncoder();
                     e.GetBytes(charArray, 0, charArray.Length, byteArray, 0, true);
 
-                    fs.Seek(0, SeekOrigin.Begin);
+                    // Append mode cannot seek back; any other mode writes from the start and drops
+                    // what an older, longer text left after it.
+                    if (fm != FileMode.Append)
+                    {
+                        fs.Seek(0, SeekOrigin.Begin);
+                    }
                     fs.Write(byteArray, 0, byteArray.Length);
+                    fs.SetLength(fs.Position);
                     fs.Close();
                 }
             }
@@ -38,13 +44,16 @@ namespace dalledex
         //从文件中读文本信息
         public static String FileStreamReadFile(string filePath)
         {
-            byte[] byteArray = new byte[100];
-            char[] charArray = new char[100];
+            byte[] byteArray;
+            char[] charArray;
             int charCount = 0;
 
             try
             {
                 FileStream fs = new FileStream(filePath, FileMode.Open);
+                // The whole file is read; UTF-8 never gives more characters than bytes.
+                byteArray = new byte[fs.Length];
+                charArray = new char[byteArray.Length];
                 fs.Seek(0, SeekOrigin.Begin);
                 int bytesRead = fs.Read(byteArray, 0, byteArray.Length);
                 fs.Close();

@@ -32,7 +32,7 @@ namespace dalledex
             List<string> exit_Map_PathList_old = new List<string>();
             List<string> exit_Map_PathList_new = new List<string>();
 
-            if (c_job.SoftWare == "3DMAX")
+            if (c_job.SoftWare == "3DMAX" || c_job.SoftWare == "MAYA")
             {
                 MaxProperty result = new MaxProperty();
 
@@ -133,6 +133,7 @@ namespace dalledex
                     c_job.jobinfo_details.IsVray = false;
                     c_job.jobinfo_details.userOutput = "";
                     c_job.jobinfo_details.renderLayerList.Clear();
+                    c_job.jobinfo_details.renderLayerList2.Clear();
 
                     foreach (string str in array_result_text)
                     {
@@ -289,9 +290,11 @@ namespace dalledex
             {
                 dataGridView5.Rows[row_index].Cells["analysis_Status"].Value = "未指定主图/通道输出格式或max错误";
             }
+            // For 3ds Max these are the render elements' output files; a Maya scene lists its
+            // render layers' names there.
             foreach (var kl in c_job.jobinfo_details.renderLayerList)
             {
-                if (Path.GetFileName(kl) == "" || (!Path.GetFileName(kl).Contains(".")))
+                if (c_job.SoftWare == "3DMAX" && (Path.GetFileName(kl) == "" || (!Path.GetFileName(kl).Contains("."))))
                 {
                     dataGridView5.Rows[row_index].Cells["analysis_Status"].Value = "未指定主图/通道输出格式或max错误";
                 }
@@ -405,14 +408,18 @@ namespace dalledex
                                         //
                                         if (seteight_result == "ok")
                                         {
-                                            for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
+                                            // The job list belongs to the UI thread, which also rebuilds it.
+                                            this.Invoke(new Action(() =>
                                             {
-                                                var tempid = this.dataGridView1.Rows[i].Cells["id"].Value.ToString();
-                                                if (tempid == ji.id.ToString())
+                                                for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
                                                 {
-                                                    this.dataGridView1.Rows[i].Cells["jobStatus_txt"].Value = "上传完毕";
+                                                    var tempid = this.dataGridView1.Rows[i].Cells["id"].Value.ToString();
+                                                    if (tempid == ji.id.ToString())
+                                                    {
+                                                        this.dataGridView1.Rows[i].Cells["jobStatus_txt"].Value = "上传完毕";
+                                                    }
                                                 }
-                                            }
+                                            }));
                                             continue;
                                         }
 
@@ -432,7 +439,7 @@ namespace dalledex
                                             {
                                                 try
                                                 {
-                                                    var Upload2cos_cts = new CancellationTokenSource();
+                                                    var Upload2cos_cts = cts;
                                                     AddParams4 addParams4 = new AddParams4(one, client, Upload2cos_cts, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
                                                     UpLoadFileToCos2.UpLoad2(addParams4);
                                                 }
@@ -440,16 +447,19 @@ namespace dalledex
                                                 GC.Collect();
                                                 if (current_upLoadJob.IsUploadPause)
                                                 {
-                                                    foreach (DataGridViewRow dg in this.dataGridView1.Rows)
+                                                    this.Invoke(new Action(() =>
                                                     {
-                                                        if (dg.Cells["id"].Value != null)
+                                                        foreach (DataGridViewRow dg in this.dataGridView1.Rows)
                                                         {
-                                                            if (dg.Cells["id"].Value.ToString() == ji.id.ToString())
+                                                            if (dg.Cells["id"].Value != null)
                                                             {
-                                                                dg.Cells["jobStatus_txt"].Value = "上传暂停";
+                                                                if (dg.Cells["id"].Value.ToString() == ji.id.ToString())
+                                                                {
+                                                                    dg.Cells["jobStatus_txt"].Value = "上传暂停";
+                                                                }
                                                             }
                                                         }
-                                                    }
+                                                    }));
                                                     break;
                                                 }
                                             }
@@ -464,7 +474,7 @@ namespace dalledex
                                             {
                                                 try
                                                 {
-                                                    var Upload2cos_cts = new CancellationTokenSource();
+                                                    var Upload2cos_cts = cts2;
                                                     AddParams4 addParams4 = new AddParams4(one, client, Upload2cos_cts, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
                                                     UpLoadFileToCos2.UpLoad2(addParams4);
                                                 }
@@ -472,16 +482,19 @@ namespace dalledex
                                                 GC.Collect();
                                                 if (current_upLoadJob.IsUploadPause)
                                                 {
-                                                    foreach (DataGridViewRow dg in this.dataGridView1.Rows)
+                                                    this.Invoke(new Action(() =>
                                                     {
-                                                        if (dg.Cells["id"].Value != null)
+                                                        foreach (DataGridViewRow dg in this.dataGridView1.Rows)
                                                         {
-                                                            if (dg.Cells["id"].Value.ToString() == ji.id.ToString())
+                                                            if (dg.Cells["id"].Value != null)
                                                             {
-                                                                dg.Cells["jobStatus_txt"].Value = "上传暂停";
+                                                                if (dg.Cells["id"].Value.ToString() == ji.id.ToString())
+                                                                {
+                                                                    dg.Cells["jobStatus_txt"].Value = "上传暂停";
+                                                                }
                                                             }
                                                         }
-                                                    }
+                                                    }));
                                                     break;
                                                 }
                                             }
@@ -496,7 +509,7 @@ namespace dalledex
                                             {
                                                 try
                                                 {
-                                                    var Upload2cos_cts = new CancellationTokenSource();
+                                                    var Upload2cos_cts = cts3;
                                                     AddParams4 addParams4 = new AddParams4(one, client, Upload2cos_cts, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
                                                     UpLoadFileToCos2.UpLoad2(addParams4);
                                                 }
@@ -504,36 +517,41 @@ namespace dalledex
                                                 GC.Collect();
                                                 if (current_upLoadJob.IsUploadPause)
                                                 {
-                                                    foreach (DataGridViewRow dg in this.dataGridView1.Rows)
+                                                    this.Invoke(new Action(() =>
                                                     {
-                                                        if (dg.Cells["id"].Value != null)
+                                                        foreach (DataGridViewRow dg in this.dataGridView1.Rows)
                                                         {
-                                                            if (dg.Cells["id"].Value.ToString() == ji.id.ToString())
+                                                            if (dg.Cells["id"].Value != null)
                                                             {
-                                                                dg.Cells["jobStatus_txt"].Value = "上传暂停";
+                                                                if (dg.Cells["id"].Value.ToString() == ji.id.ToString())
+                                                                {
+                                                                    dg.Cells["jobStatus_txt"].Value = "上传暂停";
+                                                                }
                                                             }
                                                         }
-                                                    }
+                                                    }));
                                                     break;
                                                 }
                                             }
                                         }, token3);
 
 
+                                    // A timed-out wait cancels its worker's token source, which UpLoad2 checks
+                                    // before each block, so WaitAll ends once the running blocks are done.
                                     if (!normal.Wait(over_time, cts.Token))
                                     {
                                         cts.Cancel();
-                                        logpad.Text = DateTime.Now + "自动上传线程1超时";
+                                        BeginInvoke(new Action(() => logpad.Text = DateTime.Now + "自动上传线程1超时"));
                                     }
                                     if (!normal2.Wait(over_time, cts2.Token))
                                     {
                                         cts2.Cancel();
-                                        logpad.Text = DateTime.Now + "自动上传线程2超时";
+                                        BeginInvoke(new Action(() => logpad.Text = DateTime.Now + "自动上传线程2超时"));
                                     }
                                     if (!normal3.Wait(over_time, cts3.Token))
                                     {
                                         cts3.Cancel();
-                                        logpad.Text = DateTime.Now + "自动上传线程3超时";
+                                        BeginInvoke(new Action(() => logpad.Text = DateTime.Now + "自动上传线程3超时"));
                                     }
                                     Task.WaitAll(normal, normal2, normal3);
                                 }
@@ -553,14 +571,17 @@ namespace dalledex
                                 //
                                 if (seteight_result == "ok")
                                 {
-                                    for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
+                                    this.Invoke(new Action(() =>
                                     {
-                                        var tempid = this.dataGridView1.Rows[i].Cells["id"].Value.ToString();
-                                        if (tempid == ji.id.ToString())
+                                        for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
                                         {
-                                            this.dataGridView1.Rows[i].Cells["jobStatus_txt"].Value = "上传完毕";
+                                            var tempid = this.dataGridView1.Rows[i].Cells["id"].Value.ToString();
+                                            if (tempid == ji.id.ToString())
+                                            {
+                                                this.dataGridView1.Rows[i].Cells["jobStatus_txt"].Value = "上传完毕";
+                                            }
                                         }
-                                    }
+                                    }));
                                 }
                             }
                         }
@@ -618,7 +639,7 @@ namespace dalledex
                     }
                     if (dataGridView5.SelectedRows.Count == 1)
                     {
-                        dataGridView5.CurrentCell =dataGridView5.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                        dataGridView5.CurrentCell =dataGridView5.Rows[e.RowIndex].Cells[Math.Max(e.ColumnIndex, 0)];
 
                         JobInfo job_data = (JobInfo)dataGridView5.Rows[e.RowIndex].Cells["analysis_Data"].Value;
 

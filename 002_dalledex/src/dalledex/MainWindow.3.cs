@@ -90,8 +90,9 @@ namespace dalledex
 
         }
         /// <summary>
-        /// Pauses uploading for the selected row. Both the shared current_upLoadJob and the row's
-        /// own JobInfo are flagged, so the upload loop sees the pause whichever reference it reads.
+        /// Pauses uploading for the selected row. The row's own JobInfo is flagged, and so is the
+        /// shared current_upLoadJob when it is the same job, so the upload loop sees the pause
+        /// whichever reference it reads.
         /// </summary>
         private void pauseUpload_Click(object sender, EventArgs e)
         {
@@ -106,9 +107,11 @@ namespace dalledex
                 JobInfo row = (JobInfo)item.Cells["rowData"].Value;
 
 
-                // current_upLoadJob is set to paused whichever row is selected, not only when it
-                // is the same job as the selected row.
-                current_upLoadJob.IsUploadPause = true;
+                // Another job that is uploading now keeps going.
+                if (current_upLoadJob.id == row.id)
+                {
+                    current_upLoadJob.IsUploadPause = true;
+                }
                 row.IsUploadPause = true;
                 item.Cells["jobStatus_txt"].Value = "上传暂停";
             }
@@ -365,6 +368,7 @@ namespace dalledex
             Point my_loaction = new Point();
             my_loaction.X = this.Location.X + (this.Width) / 2 - cloneWind.Width / 2;
             my_loaction.Y = this.Location.Y + (this.Height) / 2 - cloneWind.Height / 2;
+            cloneWind.Location = my_loaction;
             cloneWind.ShowDialog();
             cloneWind.Dispose();
         }
@@ -593,9 +597,10 @@ namespace dalledex
             string[] frames = ((TextBox)sender).Text.Replace("-", ",").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < frames.Length - 1; i++)
             {
-                // Convert.ToInt32 throws on a number too large for int, for example a long run of
-                // digits. Such an error is not caught here.
-                if (Convert.ToInt32(frames[i + 1]) - Convert.ToInt32(frames[i]) <= 0)
+                // A number too large for int, for example a long run of digits, or pasted text
+                // that is no number is refused like a frame that goes down.
+                int current, next;
+                if (!int.TryParse(frames[i], out current) || !int.TryParse(frames[i + 1], out next) || next - current <= 0)
                 {
                     richTextBox1.Text = "渲染帧数填写有误，后面的数字必须大于前面的数字";
                     textBox1_copy_complete = false;
@@ -613,7 +618,8 @@ namespace dalledex
             string[] frames = ((TextBox)sender).Text.Replace("-", ",").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < frames.Length - 1; i++)
             {
-                if (Convert.ToInt32(frames[i + 1]) - Convert.ToInt32(frames[i]) <= 0)
+                int current, next;
+                if (!int.TryParse(frames[i], out current) || !int.TryParse(frames[i + 1], out next) || next - current <= 0)
                 {
                     richTextBox1.Text = "渲染帧数填写有误，后面的数字必须大于前面的数字";
                     textBox5_copy_complete = false;

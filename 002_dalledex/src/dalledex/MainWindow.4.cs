@@ -219,19 +219,25 @@ namespace dalledex
                     textBox1_copy.BackColor = Color.Pink;
                 }
 
-                if (!string.IsNullOrWhiteSpace(textBox6_copy.Text))
+                try
                 {
-                    // Convert.ToInt32 throws on non-numeric text. Unlike the interval check, it is
-                    // not wrapped here.
-                    newjob.DemoFrames.Add(Convert.ToInt32(textBox6_copy.Text));
+                    if (!string.IsNullOrWhiteSpace(textBox6_copy.Text))
+                    {
+                        newjob.DemoFrames.Add(Convert.ToInt32(textBox6_copy.Text));
+                    }
+                    if (!string.IsNullOrWhiteSpace(textBox7_copy.Text))
+                    {
+                        newjob.DemoFrames.Add(Convert.ToInt32(textBox7_copy.Text));
+                    }
+                    if (!string.IsNullOrWhiteSpace(textBox8_copy.Text))
+                    {
+                        newjob.DemoFrames.Add(Convert.ToInt32(textBox8_copy.Text));
+                    }
                 }
-                if (!string.IsNullOrWhiteSpace(textBox7_copy.Text))
+                catch
                 {
-                    newjob.DemoFrames.Add(Convert.ToInt32(textBox7_copy.Text));
-                }
-                if (!string.IsNullOrWhiteSpace(textBox8_copy.Text))
-                {
-                    newjob.DemoFrames.Add(Convert.ToInt32(textBox8_copy.Text));
+                    // Pasted text that is no whole number counts as no preview frame given.
+                    newjob.DemoFrames.Clear();
                 }
                 // Previews are on but no frame is given. All three boxes turn pink, since any one
                 // of them would be enough.
@@ -510,17 +516,25 @@ namespace dalledex
             // The preview frames follow the same rule as the Max form: at least one box is
             // required when previews are on.
             newjob.IsDemoNeed = checkBox1_copy3.Checked;
-            if (!string.IsNullOrWhiteSpace(textBox6_copy3.Text))
+            try
             {
-                newjob.DemoFrames.Add(Convert.ToInt32(textBox6_copy3.Text));
+                if (!string.IsNullOrWhiteSpace(textBox6_copy3.Text))
+                {
+                    newjob.DemoFrames.Add(Convert.ToInt32(textBox6_copy3.Text));
+                }
+                if (!string.IsNullOrWhiteSpace(textBox7_copy3.Text))
+                {
+                    newjob.DemoFrames.Add(Convert.ToInt32(textBox7_copy3.Text));
+                }
+                if (!string.IsNullOrWhiteSpace(textBox8_copy3.Text))
+                {
+                    newjob.DemoFrames.Add(Convert.ToInt32(textBox8_copy3.Text));
+                }
             }
-            if (!string.IsNullOrWhiteSpace(textBox7_copy3.Text))
+            catch
             {
-                newjob.DemoFrames.Add(Convert.ToInt32(textBox7_copy3.Text));
-            }
-            if (!string.IsNullOrWhiteSpace(textBox8_copy3.Text))
-            {
-                newjob.DemoFrames.Add(Convert.ToInt32(textBox8_copy3.Text));
+                // Pasted text that is no whole number counts as no preview frame given.
+                newjob.DemoFrames.Clear();
             }
             if (newjob.IsDemoNeed && newjob.DemoFrames.Count == 0)
             {
@@ -719,17 +733,25 @@ namespace dalledex
 
             #region 处理小样切片
             newjob.IsDemoNeed = checkBox1_copy2.Checked;
-            if (!string.IsNullOrWhiteSpace(textBox6_copy2.Text))
+            try
             {
-                newjob.DemoFrames.Add(Convert.ToInt32(textBox6_copy2.Text));
+                if (!string.IsNullOrWhiteSpace(textBox6_copy2.Text))
+                {
+                    newjob.DemoFrames.Add(Convert.ToInt32(textBox6_copy2.Text));
+                }
+                if (!string.IsNullOrWhiteSpace(textBox7_copy2.Text))
+                {
+                    newjob.DemoFrames.Add(Convert.ToInt32(textBox7_copy2.Text));
+                }
+                if (!string.IsNullOrWhiteSpace(textBox8_copy2.Text))
+                {
+                    newjob.DemoFrames.Add(Convert.ToInt32(textBox8_copy2.Text));
+                }
             }
-            if (!string.IsNullOrWhiteSpace(textBox7_copy2.Text))
+            catch
             {
-                newjob.DemoFrames.Add(Convert.ToInt32(textBox7_copy2.Text));
-            }
-            if (!string.IsNullOrWhiteSpace(textBox8_copy2.Text))
-            {
-                newjob.DemoFrames.Add(Convert.ToInt32(textBox8_copy2.Text));
+                // Pasted text that is no whole number counts as no preview frame given.
+                newjob.DemoFrames.Clear();
             }
             if (newjob.IsDemoNeed && newjob.DemoFrames.Count == 0)
             {
@@ -835,7 +857,8 @@ namespace dalledex
                     != System.Threading.ThreadState.Background && com5.ThreadState != System.Threading.ThreadState.Background))
                 {
 
-                    downloadGridView2.Rows.Clear();
+                    // Cleared on the UI thread, which owns the grid.
+                    ClearDownLoadList();
                     List<DownloadList> src = DownLoadFileFromCos.GetDownLoadList(this);
                     if (src.Count > 0)
                     {
@@ -885,7 +908,7 @@ namespace dalledex
                 }
                 Thread.Sleep(downloadloop_looptime);
             }
-            downloadGridView2.Rows.Clear();
+            ClearDownLoadList();
         }
         /// <summary>
         /// Worker body. It stops at the next item once Download_is_continue is false.

@@ -63,6 +63,12 @@ namespace dalledex
         #region 上传按钮控制
         void button27_Click(object sender, EventArgs e)
         {
+            // One loop at a time: a loop that is running takes files queued meanwhile itself.
+            if (upload_is_on)
+            {
+                return;
+            }
+            upload_is_on = true;
             //上传代码主逻辑
             Task.Factory.StartNew(() =>
             {
@@ -92,6 +98,7 @@ namespace dalledex
                     Thread.Sleep(1000);
                 }
                 _syncContext.Post(Setbutton27, true);
+                upload_is_on = false;
             });
         }
         void Setbutton27(object result)
@@ -174,8 +181,8 @@ namespace dalledex
                 DataGridViewRowCollection dgvc = gv_File.Rows;
                 foreach (DataGridViewRow row in dgvc)
                 {
-                    // Every row must hold a value in column 0, or ToString throws here.
-                    if (row.Cells[0].Value.ToString() == filename)
+                    // The new-row placeholder holds no value in column 0.
+                    if (row.Cells[0].Value != null && row.Cells[0].Value.ToString() == filename)
                     {
                         row.Cells[2].Value = prog;
                         break;
@@ -199,8 +206,8 @@ namespace dalledex
                 foreach (DataGridViewRow row in dgvc)
                 {
                     // Only the first row showing upload-in-progress text is switched back to
-                    // waiting.
-                    if (row.Cells[2].Value.ToString().Contains("正在上传"))
+                    // waiting; the new-row placeholder shows none.
+                    if (row.Cells[2].Value != null && row.Cells[2].Value.ToString().Contains("正在上传"))
                     {
                         row.Cells[2].Value = row.Cells[2].Value.ToString().Replace("正在上传", "等待上传");
                         break;
@@ -284,7 +291,7 @@ namespace dalledex
                 DataGridViewRowCollection dgvc = gv_File.Rows;
                 foreach (DataGridViewRow row in dgvc)
                 {
-                    if (row.Cells[0].Value.ToString() == filename)
+                    if (row.Cells[0].Value != null && row.Cells[0].Value.ToString() == filename)
                     {
                         dgvc.Remove(row);
                         break;
@@ -299,10 +306,9 @@ namespace dalledex
         /// <param name="e"></param>
         private void gv_File_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            // Removing any row from gv_File cancels the upload in progress, not only the upload of
-            // the removed file. This includes removal done by deleteFileFromUploadList after a
-            // finished upload.
-            if (tokenSourceUP != null)
+            // Only removing the row of the file in progress, the one showing "正在上传", cancels its
+            // upload. Once a finished upload's row is removed, there is nothing left to cancel.
+            if (tokenSourceUP != null && !gv_File.Rows.Cast<DataGridViewRow>().Any(r => r.Cells[2].Value != null && r.Cells[2].Value.ToString().Contains("正在上传")))
             {
                 // The check skips a second Cancel on a source that is already cancelled.
                 if (!tokenSourceUP.IsCancellationRequested)
@@ -868,8 +874,7 @@ namespace dalledex
                     FileInfo fileInfo = new FileInfo(f);
                     gv_File.Rows[index1].Cells[1].Value = " " + fileInfo.Length;
                     gv_File.Rows[index1].Cells[2].Value = " 等待上传";
-                    // The upload starts right away. Each call starts another loop task on the
-                    // pool.
+                    // The upload starts right away, or waits its turn in the loop that is running.
                     button27_Click(null, null);
                     tabControl_top.SelectedTab = tabPage_forder;
                     tabControl2.SelectedTab = tabPage3;

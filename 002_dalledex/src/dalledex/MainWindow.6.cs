@@ -28,12 +28,14 @@ namespace dalledex
         public static TimeSpan Ana_TimeOut = new TimeSpan(0, Ana_TimeOutMin, 0);
 
         /// <summary>
-        /// Disables this form, then shows the waiting dialog on a task thread, so this
-        /// thread returns at once and the dialog runs its own message loop.
+        /// Disables this form, then shows the waiting dialog on a task thread, where the dialog
+        /// runs its own message loop; this thread returns once the dialog is loaded, so wa is the
+        /// dialog a stop call closes.
         /// </summary>
         public void startWait()
         {
             this.Enabled = false;
+            ManualResetEventSlim loaded = new ManualResetEventSlim();
             Task.Factory.StartNew(() =>
             {
                 wa = new Waiting.wait();
@@ -44,8 +46,10 @@ namespace dalledex
                 point.X = this.Location.X + this.Width / 2 - wa.Width / 2;
                 point.Y = this.Location.Y + this.Height / 2 - wa.Height / 2;
                 wa.Location = point;
+                wa.Load += (s, e) => loaded.Set();
                 Application.Run(wa);
-            });
+            }, TaskCreationOptions.LongRunning);
+            loaded.Wait();
         }
         /// <summary>
         /// Waits one second before closing, so the dialog stays up for at least that long after the
@@ -55,11 +59,11 @@ namespace dalledex
         {
             Thread.Sleep(1000);
             this.Enabled = true;
-            // wa stays null until a start call has run its task, so a stop with no start only
-            // re-enables the form.
+            // wa stays null until a start call has run, so a stop with no start only re-enables
+            // the form. The dialog is closed on its own thread.
             if (wa != null)
             {
-                wa.Close();
+                wa.Invoke(new Action(wa.Close));
             }
         }
 
@@ -68,6 +72,7 @@ namespace dalledex
         /// </summary>
         public void startWait2()
         {
+            ManualResetEventSlim loaded = new ManualResetEventSlim();
             Task.Factory.StartNew(() =>
             {
                 wa = new Waiting.wait();
@@ -76,15 +81,17 @@ namespace dalledex
                 point.X = this.Location.X + this.Width / 2 - wa.Width / 2;
                 point.Y = this.Location.Y + this.Height / 2 - wa.Height / 2;
                 wa.Location = point;
+                wa.Load += (s, e) => loaded.Set();
                 Application.Run(wa);
-            });
+            }, TaskCreationOptions.LongRunning);
+            loaded.Wait();
         }
         public void stopWait2()
         {
             Thread.Sleep(1000);
             if (wa != null)
             {
-                wa.Close();
+                wa.Invoke(new Action(wa.Close));
             }
         }
         delegate void MyDel(string name);

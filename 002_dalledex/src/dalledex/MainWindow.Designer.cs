@@ -2437,6 +2437,8 @@ namespace dalledex
             // openFileDialog1
             // 
             this.openFileDialog1.Multiselect = true;
+            // The analysis reads Setting.ini and bin\ from the working folder, which the dialog must not move.
+            this.openFileDialog1.RestoreDirectory = true;
             // 
             // imageList1
             // 

@@ -13,6 +13,7 @@ using Sunisoft.IrisSkin;
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -438,6 +439,14 @@ namespace dalledex
 			{
 				MessageBox.Show("max/maya/c4d等程序可能没有正常关闭，请检查并手动关闭");
 			}
+			// The row that was being analysed is analysed again after the next start.
+			foreach (DataGridViewRow row in this.dataGridView5.Rows)
+			{
+				if (row.Cells["analysis_Status"].Value.ToString() == "正在分析")
+				{
+					row.Cells["analysis_Status"].Value = "等待分析";
+				}
+			}
 			this.timer1.Enabled = false;
 			this.button52.Enabled = true;
 			this.button51.Enabled = false;
@@ -485,9 +494,12 @@ namespace dalledex
 			}
 			while (true)
 			{
-				for (int i = 0; i < this.dataGridView5.Rows.Count; i++)
+				// The rows are taken, and changed below, on the UI thread where the user edits and
+				// deletes them; a row deleted since it was taken is left alone.
+				DataGridViewRow[] rows = (DataGridViewRow[])this.Invoke(new Func<DataGridViewRow[]>(() => this.dataGridView5.Rows.Cast<DataGridViewRow>().ToArray()));
+				for (int i = 0; i < rows.Length; i++)
 				{
-					if (this.dataGridView5.Rows[i].Cells["analysis_Status"].Value.ToString() == "等待分析")
+					if (rows[i].DataGridView != null && rows[i].Cells["analysis_Status"].Value.ToString() == "等待分析")
 					{
 						int num = this.getjobid();
 						// Only an id above 1 starts an analysis; getjobid returns -1 when the
@@ -501,12 +513,12 @@ namespace dalledex
 							// Cmd.timer gets the same limit in milliseconds as the countdown; with
 							// a limit of 10 minutes this is 10 * 60 * 1000 = 600000.
 							Cmd.timer.Interval = MainWindow.Ana_TimeOutMin * 60 * 1000;
-							JobInfo jobInfo = (JobInfo)this.dataGridView5.Rows[i].Cells["analysis_Data"].Value;
+							JobInfo jobInfo = (JobInfo)rows[i].Cells["analysis_Data"].Value;
 							jobInfo.id = num;
 							// The row is marked as analysing before the script is built, so later
 							// failure paths must set the error status themselves or the row stays
 							// in this state.
-							this.dataGridView5.Rows[i].Cells["analysis_Status"].Value = "正在分析";
+							this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "正在分析"));
 							if (jobInfo.SoftWare == "3DMAX")
 							{
 								string renderFile = jobInfo.jobinfo_details.RenderFile;
@@ -534,7 +546,7 @@ namespace dalledex
 								catch
 								{
 									MessageBox.Show("无法获取文件权限，请退出并右键管理员模式打开");
-									this.dataGridView5.Rows[i].Cells["analysis_Status"].Value = "分析异常";
+									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 									// continue moves to the next row; the failed row stays in the
 									// error state and is not retried.
 									continue;
@@ -610,7 +622,7 @@ namespace dalledex
 								catch
 								{
 									MessageBox.Show("无法获取文件权限，请退出并右键管理员模式打开");
-									this.dataGridView5.Rows[i].Cells["analysis_Status"].Value = "分析异常";
+									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 									continue;
 								}
 								string cmdline = " -q -silent  -U MAXScript " + '"' + path + '"';
@@ -619,13 +631,13 @@ namespace dalledex
 								bool flag = Cmd.RunCmd(text2, cmdline, MainWindow.Ana_TimeOutMin * 60 * 1000);
 								if (!flag)
 								{
-									this.dataGridView5.Rows[i].Cells["analysis_Status"].Value = "分析异常";
+									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 								}
 								else
 								{
 									// On success the maps are read back for this row through
-									// re_analysis_map.
-									this.re_analysis_map(i, true);
+									// re_analysis_map, unless the row was deleted meanwhile.
+									this.Invoke(new Action(() => { if (rows[i].Index >= 0) this.re_analysis_map(rows[i].Index, true); }));
 								}
 							}
 							else if (jobInfo.SoftWare == "MAYA")
@@ -647,7 +659,7 @@ namespace dalledex
 								catch
 								{
 									MessageBox.Show("无法获取文件权限，请退出并右键管理员模式打开");
-									this.dataGridView5.Rows[i].Cells["analysis_Status"].Value = "分析异常";
+									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 									continue;
 								}
 								StreamWriter streamWriter2 = new StreamWriter(path3, true, Encoding.GetEncoding("gb2312"));
@@ -704,20 +716,21 @@ namespace dalledex
 								catch
 								{
 									MessageBox.Show("无法获取文件权限，请退出并右键管理员模式打开");
-									this.dataGridView5.Rows[i].Cells["analysis_Status"].Value = "分析异常";
+									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 									continue;
 								}
 								string cmdline2 = " -q -silent  -U MAXScript " + '"' + path3 + '"';
 								bool flag2 = Cmd.RunCmd(text4, cmdline2, MainWindow.Ana_TimeOutMin * 60 * 1000);
 								if (!flag2)
 								{
-									this.dataGridView5.Rows[i].Cells["analysis_Status"].Value = "分析异常";
+									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 								}
 								else
 								{
 									new MayaProperty();
 									// The result file is read only if the program produced it;
-									// without it the row keeps the analysing status.
+									// re_analysis_map then stores what it holds in the row, as
+									// for 3ds Max.
 									if (File.Exists(this.result_path))
 									{
 										StreamReader streamReader3 = new StreamReader(this.result_path, Encoding.GetEncoding("gb2312"));
@@ -727,6 +740,7 @@ namespace dalledex
 										AnalyaisProcess.Analysis_Maya_Maps(text5);
 										Thread.Sleep(1000);
 									}
+									this.Invoke(new Action(() => { if (rows[i].Index >= 0) this.re_analysis_map(rows[i].Index, true); }));
 								}
 							}
 						}

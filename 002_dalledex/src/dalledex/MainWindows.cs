@@ -31,37 +31,38 @@ namespace dalledex
 				string need_rename_file = r.Cells["file_name"].Value.ToString();
                 string user_modify_paths = Microsoft.VisualBasic.Interaction.InputBox("请输入文件名和扩展名,推荐英文命名", "提示", need_rename_file);
 
-                // The name must be 1 to 29 characters long. The single-character checks only
-                // reject a name that consists entirely of one reserved character. A name that
-                // merely contains such a character passes.
+                // The name must be 1 to 29 characters long and hold none of the reserved
+                // characters the message names, so it stays a name inside the current folder.
                 if (!string.IsNullOrWhiteSpace(user_modify_paths) && user_modify_paths != ""
-                    && user_modify_paths.Length < 30 && user_modify_paths != "\\" && user_modify_paths != "/" && user_modify_paths != ":"
-                    && user_modify_paths != "*" && user_modify_paths != "?" && user_modify_paths != "\"" && user_modify_paths != "<"
-                    && user_modify_paths != ">" && user_modify_paths != "\\" && user_modify_paths != "|")
+                    && user_modify_paths.Length < 30 && user_modify_paths.IndexOfAny("\\/:*?\"<>|".ToCharArray()) < 0)
                 {
 
-                    // The request runs on a worker task so the form stays responsive. The file
-                    // list is reloaded whether or not the rename succeeds.
+                    startWait();
+                    List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
+                    paramList1.Add(new KeyValuePair<string, string>("user_current_path", user_root.Text));
+                    paramList1.Add(new KeyValuePair<string, string>("user_modify_paths", user_modify_paths));
+                    paramList1.Add(new KeyValuePair<string, string>("need_rename_file", need_rename_file));
+                    paramList1.Add(new KeyValuePair<string, string>("query_user", label2.Text));
+                    // Only the request runs on a worker task, so the form stays responsive; its
+                    // result is shown on the UI thread, which owns the controls. The file list is
+                    // reloaded whether or not the rename succeeds.
                     Task.Factory.StartNew(() =>
                     {
-                        startWait();
-                        List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
-                        paramList1.Add(new KeyValuePair<string, string>("user_current_path", user_root.Text));
-                        paramList1.Add(new KeyValuePair<string, string>("user_modify_paths", user_modify_paths));
-                        paramList1.Add(new KeyValuePair<string, string>("need_rename_file", need_rename_file));
-                        paramList1.Add(new KeyValuePair<string, string>("query_user", label2.Text));
                         string re = HttpNetWork.post(client, connect_address.RenameFilelist, paramList1);
-                        stopWait();
-                        if (re == "ok")
+                        this.Invoke(new Action(() =>
                         {
-                            MessageBox.Show("重命名成功");
-                            getfile(user_root.Text, "false");
-                        }
-                        else
-                        {
-                            MessageBox.Show("重命名失败");
-                            getfile(user_root.Text, "false");
-                        }
+                            stopWait();
+                            if (re == "ok")
+                            {
+                                MessageBox.Show("重命名成功");
+                                getfile(user_root.Text, "false");
+                            }
+                            else
+                            {
+                                MessageBox.Show("重命名失败");
+                                getfile(user_root.Text, "false");
+                            }
+                        }));
                     });
 
                 }
@@ -81,30 +82,33 @@ namespace dalledex
             string user_modify_paths = Microsoft.VisualBasic.Interaction.InputBox("请输入文件名和扩展名,推荐英文命名", "提示", "NewFolder");
 
             if (!string.IsNullOrWhiteSpace(user_modify_paths) && user_modify_paths != ""
-                && user_modify_paths.Length < 30 && user_modify_paths != "\\" && user_modify_paths != "/" && user_modify_paths != ":"
-                && user_modify_paths != "*" && user_modify_paths != "?" && user_modify_paths != "\"" && user_modify_paths != "<"
-                && user_modify_paths != ">" && user_modify_paths != "\\" && user_modify_paths != "|")
+                && user_modify_paths.Length < 30 && user_modify_paths.IndexOfAny("\\/:*?\"<>|".ToCharArray()) < 0)
             {
 
+                startWait();
+                List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
+                paramList1.Add(new KeyValuePair<string, string>("user_current_path", user_root.Text));
+                paramList1.Add(new KeyValuePair<string, string>("user_modify_paths", user_modify_paths));
+                paramList1.Add(new KeyValuePair<string, string>("query_user", label2.Text));
+                // Only the request runs on a worker task, so the form stays responsive; its
+                // result is shown on the UI thread, which owns the controls.
                 Task.Factory.StartNew(() =>
                 {
-                    startWait();
-                    List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
-                    paramList1.Add(new KeyValuePair<string, string>("user_current_path", user_root.Text));
-                    paramList1.Add(new KeyValuePair<string, string>("user_modify_paths", user_modify_paths));
-                    paramList1.Add(new KeyValuePair<string, string>("query_user", label2.Text));
                     string re = HttpNetWork.post(client, connect_address.CreateForderlist, paramList1);
-                    stopWait();
-                    if (re == "ok")
+                    this.Invoke(new Action(() =>
                     {
-                        MessageBox.Show("创建文件夹成功");
-                        getfile(user_root.Text, "false");
-                    }
-                    else
-                    {
-                        MessageBox.Show("创建文件夹失败");
-                        getfile(user_root.Text, "false");
-                    }
+                        stopWait();
+                        if (re == "ok")
+                        {
+                            MessageBox.Show("创建文件夹成功");
+                            getfile(user_root.Text, "false");
+                        }
+                        else
+                        {
+                            MessageBox.Show("创建文件夹失败");
+                            getfile(user_root.Text, "false");
+                        }
+                    }));
                 });
 
             }
@@ -137,25 +141,30 @@ namespace dalledex
                 }
                 if (MessageBox.Show("是否删除下列文件:" + user_modify_paths.Replace("$$$", " ; "), "请再次确认", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
+                    startWait();
+                    List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
+                    paramList1.Add(new KeyValuePair<string, string>("user_current_path", user_root.Text));
+                    paramList1.Add(new KeyValuePair<string, string>("user_modify_paths", user_modify_paths));
+                    paramList1.Add(new KeyValuePair<string, string>("query_user", label2.Text));
+                    // Only the request runs on a worker task, so the form stays responsive; its
+                    // result is shown on the UI thread, which owns the controls.
                     Task.Factory.StartNew(() =>
                     {
-                        startWait();
-                        List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
-                        paramList1.Add(new KeyValuePair<string, string>("user_current_path", user_root.Text));
-                        paramList1.Add(new KeyValuePair<string, string>("user_modify_paths", user_modify_paths));
-                        paramList1.Add(new KeyValuePair<string, string>("query_user", label2.Text));
                         string re = HttpNetWork.post(client, connect_address.RemoveFilelist, paramList1);
-                        stopWait();
-                        if (re == "ok")
+                        this.Invoke(new Action(() =>
                         {
-                            MessageBox.Show("删除成功");
-                            getfile(user_root.Text, "false");
-                        }
-                        else
-                        {
-                            MessageBox.Show("删除失败");
-                            getfile(user_root.Text, "false");
-                        }
+                            stopWait();
+                            if (re == "ok")
+                            {
+                                MessageBox.Show("删除成功");
+                                getfile(user_root.Text, "false");
+                            }
+                            else
+                            {
+                                MessageBox.Show("删除失败");
+                                getfile(user_root.Text, "false");
+                            }
+                        }));
                     });
 
                 }
@@ -228,51 +237,56 @@ namespace dalledex
                 {
                     user_modify_paths += f + "$$$";
                 }
+                startWait();
+                List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
+                paramList1.Add(new KeyValuePair<string, string>("user_modify_root", need_move_file_root));
+                paramList1.Add(new KeyValuePair<string, string>("user_modify_paths", user_modify_paths));
+                paramList1.Add(new KeyValuePair<string, string>("user_current_path", user_root.Text));
+                paramList1.Add(new KeyValuePair<string, string>("query_user", label2.Text));
+                // Only the request runs on a worker task, so the form stays responsive; its
+                // result is shown on the UI thread, which owns the controls.
                 Task.Factory.StartNew(() =>
                 {
-                    startWait();
-                    List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
-                    paramList1.Add(new KeyValuePair<string, string>("user_modify_root", need_move_file_root));
-                    paramList1.Add(new KeyValuePair<string, string>("user_modify_paths", user_modify_paths));
-                    paramList1.Add(new KeyValuePair<string, string>("user_current_path", user_root.Text));
-                    paramList1.Add(new KeyValuePair<string, string>("query_user", label2.Text));
                     string re = HttpNetWork.post(client, connect_address.MoveFilelist2, paramList1);
-                    stopWait();
-                    if (re == "ok")
+                    this.Invoke(new Action(() =>
                     {
-                        MessageBox.Show("移动成功");
-                        getfile(user_root.Text, "false");
-                    }
-                    else
-                    {
-                        MessageBox.Show("移动失败");
-                        getfile(user_root.Text, "false");
-                    }
-                    button32.Visible = true;
-                    button3.Visible = true;
-                    button26.Visible = true;
-                    button44.Visible = true;
-                    button29.Visible = true;
-                    button33.Visible = true;
-                    button46.Visible = false;
-                    button45.Visible = false;
-                    richTextBox1.Text = "";
-                    // The red marks are cleared only when the source folder is currently shown,
-                    // since only then are the marked rows on screen.
-                    if (user_root.Text == need_move_file_root)
-                    {
-                        foreach (DataGridViewRow row in dataGridView3.Rows)
+                        stopWait();
+                        if (re == "ok")
                         {
-                            if (need_move_file_list.Contains(row.Cells["file_name"].Value.ToString()))
+                            MessageBox.Show("移动成功");
+                            getfile(user_root.Text, "false");
+                        }
+                        else
+                        {
+                            MessageBox.Show("移动失败");
+                            getfile(user_root.Text, "false");
+                        }
+                        button32.Visible = true;
+                        button3.Visible = true;
+                        button26.Visible = true;
+                        button44.Visible = true;
+                        button29.Visible = true;
+                        button33.Visible = true;
+                        button46.Visible = false;
+                        button45.Visible = false;
+                        richTextBox1.Text = "";
+                        // The red marks are cleared only when the source folder is currently shown,
+                        // since only then are the marked rows on screen.
+                        if (user_root.Text == need_move_file_root)
+                        {
+                            foreach (DataGridViewRow row in dataGridView3.Rows)
                             {
-                                row.Cells["file_name"].Style.ForeColor = Color.Black;
+                                if (need_move_file_list.Contains(row.Cells["file_name"].Value.ToString()))
+                                {
+                                    row.Cells["file_name"].Style.ForeColor = Color.Black;
+                                }
                             }
                         }
-                    }
-                    // Both the move state and the toolbar are reset after any result, success or
-                    // failure, so the next move starts from an empty list.
-                    need_move_file_root = "";
-                    need_move_file_list = new List<string>();
+                        // Both the move state and the toolbar are reset after any result, success or
+                        // failure, so the next move starts from an empty list.
+                        need_move_file_root = "";
+                        need_move_file_list = new List<string>();
+                    }));
                 });
 
             }
@@ -449,7 +463,7 @@ namespace dalledex
                 {
                     dataGridView1.Rows[r].Cells["JobType"].Value = s.JobType;
                 }
-                if (!string.IsNullOrWhiteSpace(s.JobType))
+                if (!string.IsNullOrWhiteSpace(s.remarks))
                 {
                     dataGridView1.Rows[r].Cells["remarks"].Value = s.remarks;
                 }
@@ -609,8 +623,11 @@ namespace dalledex
 		{
 
 			// Records the selected job id so that button47_Click can select it again after
-			// rebuilding the list.
-			Current_jobid = dataGridView1.CurrentRow.Cells["id"].Value.ToString();
+			// rebuilding the list; an empty list or a row without an id leaves it as it was.
+			if (dataGridView1.CurrentRow != null && dataGridView1.CurrentRow.Cells["id"].Value != null)
+			{
+				Current_jobid = dataGridView1.CurrentRow.Cells["id"].Value.ToString();
+			}
 		}
 
 
@@ -682,7 +699,7 @@ namespace dalledex
                 {
                     dataGridView2.Rows[r].Cells["joblist2_JobType"].Value = s.JobType;
                 }
-                if (!string.IsNullOrWhiteSpace(s.JobType))
+                if (!string.IsNullOrWhiteSpace(s.remarks))
                 {
                     dataGridView2.Rows[r].Cells["joblist2_remarks"].Value = s.remarks;
                 }
@@ -749,7 +766,7 @@ namespace dalledex
                 // selected. With several rows selected, the items keep their previous state.
                 if (lineCount.Count == 1)
                 {
-                    dataGridView1.CurrentCell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    dataGridView1.CurrentCell = dataGridView1.Rows[e.RowIndex].Cells[Math.Max(e.ColumnIndex, 0)];
                     JobInfo s = (JobInfo)dataGridView1.Rows[e.RowIndex].Cells["rowData"].Value;
 					if (s.isPause)
                     {

@@ -95,7 +95,7 @@ namespace dalledex
                     string result = HttpNetWork.post(client, connect_address.ClientWriteUploadList, postdata1);
                     if (result != "ok")
                     {
-                        mw.logpad.Text = DateTime.Now.ToString() + "连接可能中断011";
+                        mw.BeginInvoke(new Action(() => mw.logpad.Text = DateTime.Now.ToString() + "连接可能中断011"));
                         return false;
                     }
                     mw.deleteFileFromUploadList(uploadfile);
@@ -251,9 +251,10 @@ namespace dalledex
                                         }
                                         catch { }
                                         GC.Collect();
-                                        // The caller's token is checked after each block, so
-                                        // cancelling stops a worker only between blocks.
-                                        if (tokenSourceUP.Token.IsCancellationRequested == true)
+                                        // The caller's token and this worker's timed-out wait are
+                                        // checked after each block, so either stops a worker only
+                                        // between blocks.
+                                        if (tokenSourceUP.Token.IsCancellationRequested == true || tokenUP1.IsCancellationRequested)
                                             return;
                                     }
                                 }, tokenUP1);
@@ -275,7 +276,7 @@ namespace dalledex
                                         }
                                         catch { }
                                         GC.Collect();
-                                        if (tokenSourceUP.Token.IsCancellationRequested == true)
+                                        if (tokenSourceUP.Token.IsCancellationRequested == true || tokenUP2.IsCancellationRequested)
                                             return;
 
                                     }
@@ -300,28 +301,28 @@ namespace dalledex
                                         }
                                         catch { }
                                         GC.Collect();
-                                        if (tokenSourceUP.Token.IsCancellationRequested == true)
+                                        if (tokenSourceUP.Token.IsCancellationRequested == true || tokenUP3.IsCancellationRequested)
                                             return;
 
                                     }
                                 }, tokenUP3);
 
-                                // A timed-out wait cancels only the token used for this wait, not
-                                // the worker itself.
+                                // A timed-out wait cancels its worker's token, which the worker
+                                // sees after its current block; the pass then sends what is left.
                                 if (!tUP.Wait(allownullTask, tokenSourceUP1.Token))
                                 {
                                     tokenSourceUP1.Cancel();
-                                    mw.logpad.Text = DateTime.Now + "手动上传线程1超时";
+                                    mw.BeginInvoke(new Action(() => mw.logpad.Text = DateTime.Now + "手动上传线程1超时"));
                                 }
                                 if (!tUP1.Wait(allownullTask, tokenSourceUP2.Token))
                                 {
                                     tokenSourceUP2.Cancel();
-                                    mw.logpad.Text = DateTime.Now + "手动上传线程2超时";
+                                    mw.BeginInvoke(new Action(() => mw.logpad.Text = DateTime.Now + "手动上传线程2超时"));
                                 }
                                 if (!tUP2.Wait(allownullTask, tokenSourceUP3.Token))
                                 {
                                     tokenSourceUP3.Cancel();
-                                    mw.logpad.Text = DateTime.Now + "手动上传线程3超时";
+                                    mw.BeginInvoke(new Action(() => mw.logpad.Text = DateTime.Now + "手动上传线程3超时"));
                                 }
 
 
@@ -392,8 +393,9 @@ namespace dalledex
                         string writeResult = HttpNetWork.post(MainWindow.client, connect_address.ClientWriteUploadList, postdata1);
                         if (writeResult != "ok")
                         {
-                            mw.logpad.Text = DateTime.Now.ToString() + "连接可能中断012";
-
+                            mw.BeginInvoke(new Action(() => mw.logpad.Text = DateTime.Now.ToString() + "连接可能中断012"));
+                            // The block is sent again on a later pass, from its own temp file.
+                            ul.TempFileName = fileName;
                             return false;
                         }
                         if (File.Exists(fileName))

@@ -93,13 +93,17 @@ namespace dalledex
                     {
                         if (str.Contains("上传中"))
                         {
-                            for (int j = 0; j < main.dataGridView1.Rows.Count; j++)
+                            // The job list belongs to the UI thread, which also rebuilds it.
+                            main.Invoke(new Action(() =>
                             {
-                                if (main.dataGridView1.Rows[j].Cells["id"].Value.ToString() == jobid.ToString())
+                                for (int j = 0; j < main.dataGridView1.Rows.Count; j++)
                                 {
-                                    main.dataGridView1.Rows[j].Cells["jobStatus_txt"].Value = str;
+                                    if (main.dataGridView1.Rows[j].Cells["id"].Value.ToString() == jobid.ToString())
+                                    {
+                                        main.dataGridView1.Rows[j].Cells["jobStatus_txt"].Value = str;
+                                    }
                                 }
-                            }
+                            }));
                             return true;
                         }
                         return false;
@@ -167,8 +171,8 @@ namespace dalledex
                     FileMode.Open, FileAccess.Read))
                 {
                     // After the last block is stored and reported, the method returns from inside
-                    // the loop instead of going round again.
-                    while (BlockNeedUpload <= allBlock)
+                    // the loop; when the blocks left were all listed already, the loop ends here.
+                    while (BlockNeedUpload < allBlock)
                     {
                         CancellationToken token = cts.Token;
                         if (token.IsCancellationRequested)
@@ -262,17 +266,20 @@ namespace dalledex
                                             String post_indo = HttpNetWork.post(client, connect_address.ClientWriteUploadList_and_UploadTemp, url_parameters);
                                             if (post_indo.Contains("上传中") || post_indo.Contains("完毕"))
                                             {
-                                                for (int j = 0; j < main.dataGridView1.Rows.Count; j++)
+                                                main.Invoke(new Action(() =>
                                                 {
-                                                    if (main.dataGridView1.Rows[j].Cells["id"].Value.ToString() == jobid.ToString())
+                                                    for (int j = 0; j < main.dataGridView1.Rows.Count; j++)
                                                     {
-                                                        main.dataGridView1.Rows[j].Cells["jobStatus_txt"].Value = post_indo;
+                                                        if (main.dataGridView1.Rows[j].Cells["id"].Value.ToString() == jobid.ToString())
+                                                        {
+                                                            main.dataGridView1.Rows[j].Cells["jobStatus_txt"].Value = post_indo;
+                                                        }
                                                     }
-                                                }
+                                                }));
                                             }
                                             else
                                             {
-                                                main.logpad.Text = DateTime.Now.ToString() + "连接可能中断023";
+                                                main.BeginInvoke(new Action(() => main.logpad.Text = DateTime.Now.ToString() + "连接可能中断023"));
                                                 return false;
                                             }
                                         }
@@ -281,7 +288,7 @@ namespace dalledex
                                             String warning = HttpNetWork.post(client, connect_address.ClientWriteUploadList_and_UploadTemp, url_parameters);
                                             if (!warning.Contains("ok"))
                                             {
-                                                main.logpad.Text = DateTime.Now.ToString() + "连接可能中断013";
+                                                main.BeginInvoke(new Action(() => main.logpad.Text = DateTime.Now.ToString() + "连接可能中断013"));
                                                 return false;
                                             }
                                         }
@@ -349,6 +356,12 @@ namespace dalledex
                                     }
                                 }
                             }
+                            else
+                            {
+                                // The chunk could not be cut or written, so trying the same block
+                                // again at once would fail the same way.
+                                return false;
+                            }
                         }
                         catch (Exception)
                         {
@@ -359,6 +372,7 @@ namespace dalledex
                             return false;
                         }
                     }
+                    return true;
                 }
             }
             // Reached only when the local file does not exist.

@@ -1022,6 +1022,8 @@ namespace dalledex.SubmitLocal
             // openFileDialog1
             // 
             this.openFileDialog1.FileName = "openFileDialog1";
+            // Setting_FormClosing writes Setting.ini into the working folder, which the dialog must not move.
+            this.openFileDialog1.RestoreDirectory = true;
             // 
             // label18
             // 

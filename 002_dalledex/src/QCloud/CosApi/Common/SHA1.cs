@@ -11,20 +11,21 @@ namespace QCloud.CosApi.Common
             string temp = "";
             byte[] hash;
             FileStream fileStream = null;
-            System.Security.Cryptography.SHA1CryptoServiceProvider sha1 = new System.Security.Cryptography.SHA1CryptoServiceProvider();
-
-            try
+            using (System.Security.Cryptography.SHA1CryptoServiceProvider sha1 = new System.Security.Cryptography.SHA1CryptoServiceProvider())
             {
-                fileStream = new FileStream(filePath.Replace("\"", ""), FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                hash = sha1.ComputeHash(fileStream);
-                fileStream.Close();
-                temp = BitConverter.ToString(hash);
-                temp = temp.Replace("-", "");
-                result = temp;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
+                try
+                {
+                    fileStream = new FileStream(filePath.Replace("\"", ""), FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                    hash = sha1.ComputeHash(fileStream);
+                    fileStream.Close();
+                    temp = BitConverter.ToString(hash);
+                    temp = temp.Replace("-", "");
+                    result = temp;
+                }
+                catch (Exception ex)
+                {
+                    throw ex;
+                }
             }
 
             return result;
