@@ -78,6 +78,7 @@ namespace FarmServer
         private readonly Dictionary<string, Func<Call, string>> routes;
         private readonly ConcurrentDictionary<string, string> sessions = new ConcurrentDictionary<string, string>();
         private readonly ConcurrentDictionary<string, UserState> states = new ConcurrentDictionary<string, UserState>();
+        private Thread listening;
         private int lastJobId = 1;
         private int lastOtherId;
 
@@ -89,13 +90,20 @@ namespace FarmServer
             Server server = new Server(port, dataFolder);
             server.listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             server.listener.Start();
-            new Thread(server.Listen) { IsBackground = true, Name = "farm listener" }.Start();
+            server.listening = new Thread(server.Listen) { IsBackground = true, Name = "farm listener" };
+            server.listening.Start();
             return server;
         }
 
+        /// <summary>
+        /// Stops listening and ends the listening thread, which Mono's GetContext keeps waiting
+        /// after Close, so an in-process host (the tests) unloads with no thread of it to abort.
+        /// </summary>
         public void Stop()
         {
             listener.Close();
+            listening.Abort();
+            listening.Join();
         }
 
         private Server(int port, string dataFolder)

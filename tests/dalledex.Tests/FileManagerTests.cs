@@ -77,13 +77,16 @@ namespace dalledex.Tests
         /// <summary>
         /// Clicks a handler that works on a task, answers its dialogs until the grid shows the
         /// result, then waits out the task's getfile (stopWait2 closes its box a second later).
+        /// The list is reloaded on the UI thread, which owns it.
         /// </summary>
         void ClickUntil(string button, Func<bool> shown, params object[] answers)
         {
+            Func<int> offThread = Ui.OffThread(Grid);
             Ui.Run(() => Ui.Click(farm.Control(button)), answers);
             Ui.Until(shown);
             Thread.Sleep(1100);
             Run(() => { });
+            Assert.Equal(0, offThread());
         }
 
         [Fact]
@@ -150,11 +153,8 @@ namespace dalledex.Tests
             string path = Folder("old.txt");
             Select("old.txt");
             int said = Ui.Said.Count;
-            Func<int> offThread = Ui.OffThread(Grid);
             ClickUntil("button44", () => Names().Contains("new.txt"), "new.txt");
             Assert.Equal("重命名成功", Ui.Said[said]);
-            // The list is reloaded on the UI thread, which owns it.
-            Assert.Equal(0, offThread());
             Assert.True(File.Exists(Local(path, "new.txt")));
             Assert.False(File.Exists(Local(path, "old.txt")));
         }
@@ -164,10 +164,8 @@ namespace dalledex.Tests
         {
             string path = Folder();
             int said = Ui.Said.Count;
-            Func<int> offThread = Ui.OffThread(Grid);
             ClickUntil("button29", () => Names().Contains("scenes"), "scenes");
             Assert.Equal("创建文件夹成功", Ui.Said[said]);
-            Assert.Equal(0, offThread());
             Assert.True(Directory.Exists(Local(path, "scenes")));
         }
 
@@ -177,11 +175,9 @@ namespace dalledex.Tests
             string path = Folder("gone/", "gone.txt", "kept.txt");
             Select("gone", "gone.txt");
             int said = Ui.Said.Count;
-            Func<int> offThread = Ui.OffThread(Grid);
             ClickUntil("button3", () => Names().SequenceEqual(new[] { "kept.txt" }), DialogResult.OK);
             Assert.StartsWith("是否删除下列文件:", Ui.Said[said]);
             Assert.Equal("删除成功", Ui.Said[said + 1]);
-            Assert.Equal(0, offThread());
             Assert.False(Directory.Exists(Local(path, "gone")));
             Assert.False(File.Exists(Local(path, "gone.txt")));
         }
@@ -205,10 +201,8 @@ namespace dalledex.Tests
             Click("button32");
             DoubleClick("target");
             int said = Ui.Said.Count;
-            Func<int> offThread = Ui.OffThread(Grid);
             ClickUntil("button46", () => Names().Contains("a.txt"));
             Assert.Equal("移动成功", Ui.Said[said]);
-            Assert.Equal(0, offThread());
             Assert.True(File.Exists(Local(path, "target/a.txt")));
             Assert.False(File.Exists(Local(path, "a.txt")));
         }
