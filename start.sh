@@ -3,12 +3,12 @@
 # is no display. Builds first when the client is not built yet.
 set -e
 cd "$(dirname "$0")"
-[ -f 002_dalledex/bin/Debug/net48/dalledex.exe ] || dotnet build dalledex.slnx
+[ -f dalledex/bin/Debug/net48/dalledex.exe ] || dotnet build dalledex.slnx
 mono stubs/FarmServer/bin/Debug/net48/FarmServer.exe 14059 "$PWD/farmdata" &
 farm=$!
 trap 'kill $farm' EXIT
 sleep 1
-cd 002_dalledex/bin/Debug/net48
+cd dalledex/bin/Debug/net48
 if [ -n "$DISPLAY" ]; then
   MONO_IOMAP=all mono dalledex.exe
 else
