@@ -1,5 +1,5 @@
 // Plain stand-in host for 3ds Max / Maya, which can't be had here. Cmd.RunCmd starts it as the
-// program path set in the settings dialog, with the arguments ayalysis_Loop gives 3ds Max
+// program path set in the settings dialog, with the arguments analysis_Loop gives 3ds Max
 // (` -q -silent  -U MAXScript "<script>"`); the script is the last argument. It finds the scene
 // and result paths where bin\max.ms (dalledexScene = @"...", dalledexResult = @"...") or
 // bin\maya.mel ("// scene: ...", "// result: ...") hold them, reads the scene and writes the

@@ -84,7 +84,7 @@ namespace dalledex.Tests
         }
 
         /// <summary>
-        /// A Maya row (ayalysis_Loop's Maya branch; the page adds 3ds Max scenes only) runs the
+        /// A Maya row (analysis_Loop's Maya branch; the page adds 3ds Max scenes only) runs the
         /// Maya stand-in for maya2016, and what it found is kept in the row.
         /// </summary>
         [Fact]

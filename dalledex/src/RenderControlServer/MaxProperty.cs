@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace RenderControlServer
 {
     /// <summary>
-    /// What the analysis of a 3ds Max scene found (see AnalyaisProcess.Analysis_Max_Maps).
+    /// What the analysis of a 3ds Max scene found (see AnalysisProcess.Analysis_Max_Maps).
     /// </summary>
     public class MaxProperty
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace RenderControlServer
 {
     /// <summary>
-    /// What the analysis of a Maya scene found (see AnalyaisProcess.Analysis_Maya_Maps): the
+    /// What the analysis of a Maya scene found (see AnalysisProcess.Analysis_Maya_Maps): the
     /// size, cameras and maps as for 3ds Max, plus the frame range and render layers.
     /// </summary>
     public class MayaProperty : MaxProperty

@@ -43,7 +43,7 @@ namespace dalledex
                     string result_text = result_reader.ReadToEnd();
                     result_reader.Close();
 
-                    result = AnalyaisProcess.Analysis_Max_Maps(result_text);
+                    result = AnalysisProcess.Analysis_Max_Maps(result_text);
 
                     if (!string.IsNullOrWhiteSpace(result.renderHeight))
                     {

@@ -838,10 +838,10 @@ namespace dalledex
         {
             Download_is_continue = true;
             ClearDownLoadList();
-            ALLDownloadTaks = new Thread(Download);
-            ALLDownloadTaks.IsBackground = true;
+            ALLDownloadThread = new Thread(Download);
+            ALLDownloadThread.IsBackground = true;
             stopDownLoadButton();
-            ALLDownloadTaks.Start();
+            ALLDownloadThread.Start();
         }
         private void Download()
         {

@@ -19,9 +19,9 @@ namespace dalledex
         {
             // Each worker is aborted only when it exists. A null field means that worker never
             // started.
-            if (ALLDownloadTaks != null)
+            if (ALLDownloadThread != null)
             {
-                ALLDownloadTaks.Abort();
+                ALLDownloadThread.Abort();
             }
             if (com1 != null)
             {

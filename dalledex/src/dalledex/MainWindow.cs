@@ -27,7 +27,7 @@ namespace dalledex
 		/// <summary>
 		/// Shared by the start, stop and row-delete handlers, which all abort this thread.
 		/// </summary>
-		public static Thread ayalysisTread;
+		public static Thread analysisThread;
 
 		private bool textBox1_copy_complete;
 
@@ -41,7 +41,7 @@ namespace dalledex
 
 		private bool Upload_is_continue = false;
 
-		private static Thread ALLDownloadTaks;
+		private static Thread ALLDownloadThread;
 
 		private SynchronizationContext _syncContext = null;
 
@@ -399,7 +399,7 @@ namespace dalledex
 			// before the limit.
 			if (MainWindow.Ana_TimeOut.TotalSeconds / 10.0 == 10.0)
 			{
-				Cmd.RunCmdWithOutReslut("taskkill /f /im WerFault.exe");
+				Cmd.RunCmdWithOutResult("taskkill /f /im WerFault.exe");
 			}
 		}
 
@@ -409,14 +409,14 @@ namespace dalledex
 		/// </summary>
 		private void button52_Click(object sender, EventArgs e)
 		{
-			MainWindow.ayalysisTread = new Thread(this.ayalysis_Loop);
-			MainWindow.ayalysisTread.IsBackground = true;
+			MainWindow.analysisThread = new Thread(this.analysis_Loop);
+			MainWindow.analysisThread.IsBackground = true;
 			this.button52.Enabled = false;
 			this.button51.Enabled = true;
 			// The UI thread pauses one second before the countdown and the worker start.
 			Thread.Sleep(1000);
 			this.timer1.Enabled = true;
-			MainWindow.ayalysisTread.Start();
+			MainWindow.analysisThread.Start();
 		}
 
 		/// <summary>
@@ -425,9 +425,9 @@ namespace dalledex
 		/// </summary>
 		private void button51_Click(object sender, EventArgs e)
 		{
-			if (MainWindow.ayalysisTread != null)
+			if (MainWindow.analysisThread != null)
 			{
-				MainWindow.ayalysisTread.Abort();
+				MainWindow.analysisThread.Abort();
 			}
 			try
 			{
@@ -461,9 +461,9 @@ namespace dalledex
 		{
 			if (e.Row.Cells["analysis_Status"].Value.ToString() == "正在分析")
 			{
-				if (MainWindow.ayalysisTread != null)
+				if (MainWindow.analysisThread != null)
 				{
-					MainWindow.ayalysisTread.Abort();
+					MainWindow.analysisThread.Abort();
 				}
 				try
 				{
@@ -484,7 +484,7 @@ namespace dalledex
 		/// Runs on its own background thread until aborted, scanning every 3 seconds for rows in
 		/// the "waiting" state and analysing them one at a time in grid order.
 		/// </summary>
-		public void ayalysis_Loop()
+		public void analysis_Loop()
 		{
 			// The generated scripts are written under the bin folder, so it must exist before the
 			// first job.
@@ -737,7 +737,7 @@ namespace dalledex
 										string text5 = streamReader3.ReadToEnd();
 										streamReader3.Close();
 										text5.Contains("#error");
-										AnalyaisProcess.Analysis_Maya_Maps(text5);
+										AnalysisProcess.Analysis_Maya_Maps(text5);
 										Thread.Sleep(1000);
 									}
 									this.Invoke(new Action(() => { if (rows[i].Index >= 0) this.re_analysis_map(rows[i].Index, true); }));

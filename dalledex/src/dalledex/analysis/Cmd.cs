@@ -83,7 +83,7 @@ namespace dalledex.analysis
         /// Runs a command line through cmd.exe /c without waiting for it. Does nothing where there
         /// is no cmd.exe (ComSpec unset, as on Linux) and never throws.
         /// </summary>
-        public static void RunCmdWithOutReslut(string cmdline)
+        public static void RunCmdWithOutResult(string cmdline)
         {
             try
             {

@@ -10,7 +10,7 @@ namespace RenderControlServer
     /// MainWindow.re_analysis_map reads the V-Ray, frame and output lines of the same text itself.
     /// A line starting with "#error" tells the scene could not be analysed.
     /// </summary>
-    public class AnalyaisProcess
+    public class AnalysisProcess
     {
         public static MaxProperty Analysis_Max_Maps(string text)
         {
