@@ -741,7 +741,7 @@ namespace dalledex
             }
         }
 
-        private void Timeout60_Click_Click(object sender, EventArgs e)
+        private void Timeout60_Click(object sender, EventArgs e)
         {
             Ana_TimeOutMin = 60;
             Ana_TimeOut = new System.TimeSpan(0, Ana_TimeOutMin, 0);
@@ -755,7 +755,7 @@ namespace dalledex
             }
         }
 
-        private void Timeout120_Click_Click(object sender, EventArgs e)
+        private void Timeout120_Click(object sender, EventArgs e)
         {
             Ana_TimeOutMin = 120;
             Ana_TimeOut = new System.TimeSpan(0, Ana_TimeOutMin, 0);
@@ -769,7 +769,7 @@ namespace dalledex
             }
         }
 
-        private void Timeout300_Click_Click(object sender, EventArgs e)
+        private void Timeout300_Click(object sender, EventArgs e)
         {
             Ana_TimeOutMin = 300;
             Ana_TimeOut = new System.TimeSpan(0, Ana_TimeOutMin, 0);

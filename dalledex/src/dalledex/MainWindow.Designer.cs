@@ -387,9 +387,9 @@ namespace dalledex
             this.Timeout15 = new System.Windows.Forms.ToolStripMenuItem();
             this.Timeout20 = new System.Windows.Forms.ToolStripMenuItem();
             this.Timeout30 = new System.Windows.Forms.ToolStripMenuItem();
-            this.Timeout60_Click = new System.Windows.Forms.ToolStripMenuItem();
-            this.Timeout120_Click = new System.Windows.Forms.ToolStripMenuItem();
-            this.Timeout300_Click = new System.Windows.Forms.ToolStripMenuItem();
+            this.Timeout60 = new System.Windows.Forms.ToolStripMenuItem();
+            this.Timeout120 = new System.Windows.Forms.ToolStripMenuItem();
+            this.Timeout300 = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControl_top.SuspendLayout();
             this.tabPage_welcome.SuspendLayout();
             this.button10.SuspendLayout();
@@ -1079,7 +1079,7 @@ namespace dalledex
             this.button44.Size = new System.Drawing.Size(80, 30);
             this.button44.TabIndex = 4;
             this.button44.Text = "重命名";
-            this.button44.Click += new System.EventHandler(this.button44_Click_1);
+            this.button44.Click += new System.EventHandler(this.button44_Click);
             // 
             // button3
             // 
@@ -2607,9 +2607,9 @@ namespace dalledex
             this.Timeout15,
             this.Timeout20,
             this.Timeout30,
-            this.Timeout60_Click,
-            this.Timeout120_Click,
-            this.Timeout300_Click});
+            this.Timeout60,
+            this.Timeout120,
+            this.Timeout300});
             this.分析超时时间ToolStripMenuItem.Name = "分析超时时间ToolStripMenuItem";
             this.分析超时时间ToolStripMenuItem.Text = "分析超时时间";
             // 
@@ -2643,23 +2643,23 @@ namespace dalledex
             this.Timeout30.Text = "30分钟";
             this.Timeout30.Click += new System.EventHandler(this.Timeout30_Click);
             // 
-            // Timeout60_Click
+            // Timeout60
             // 
-            this.Timeout60_Click.Name = "Timeout60_Click";
-            this.Timeout60_Click.Text = "60分钟";
-            this.Timeout60_Click.Click += new System.EventHandler(this.Timeout60_Click_Click);
+            this.Timeout60.Name = "Timeout60";
+            this.Timeout60.Text = "60分钟";
+            this.Timeout60.Click += new System.EventHandler(this.Timeout60_Click);
             // 
-            // Timeout120_Click
+            // Timeout120
             // 
-            this.Timeout120_Click.Name = "Timeout120_Click";
-            this.Timeout120_Click.Text = "120分钟";
-            this.Timeout120_Click.Click += new System.EventHandler(this.Timeout120_Click_Click);
+            this.Timeout120.Name = "Timeout120";
+            this.Timeout120.Text = "120分钟";
+            this.Timeout120.Click += new System.EventHandler(this.Timeout120_Click);
             // 
-            // Timeout300_Click
+            // Timeout300
             // 
-            this.Timeout300_Click.Name = "Timeout300_Click";
-            this.Timeout300_Click.Text = "300分钟";
-            this.Timeout300_Click.Click += new System.EventHandler(this.Timeout300_Click_Click);
+            this.Timeout300.Name = "Timeout300";
+            this.Timeout300.Text = "300分钟";
+            this.Timeout300.Click += new System.EventHandler(this.Timeout300_Click);
             // 
             // MainWindow
             // 

@@ -20,7 +20,7 @@ namespace dalledex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button44_Click_1(object sender, EventArgs e)
+        private void button44_Click(object sender, EventArgs e)
         {
             // Renaming needs exactly one selected row. The name is taken from CurrentRow, which is
             // expected to be that row.

@@ -227,9 +227,9 @@ namespace dalledex
 		private DataGridViewTextBoxColumn remarks;
 		private DataGridViewTextBoxColumn rowData;
 		private ToolStripMenuItem ToolStripMenuItem10;
-		private ToolStripMenuItem Timeout60_Click;
-		private ToolStripMenuItem Timeout120_Click;
-		private ToolStripMenuItem Timeout300_Click;
+		private ToolStripMenuItem Timeout60;
+		private ToolStripMenuItem Timeout120;
+		private ToolStripMenuItem Timeout300;
 		private System.Windows.Forms.Timer timer2;
 		private Label label87;
 		private Label label83;
