@@ -210,9 +210,8 @@ namespace dalledex
         {
 
             var param = (AddParams2)data;
-            DownloadList item = param.a;
-            HttpClient index = param.b;
-            var mainview = param.d;
+            DownloadList item = param.file;
+            var mainview = param.mw;
             mainview.modifiDowndataPros(item, " 正在下载 " + (item.BlockNeedUpload + 1) + "/" + item.allBlock);
             string fileName = System.IO.Path.GetFileName(item.sorceFileName);
             string SaveFilePath = Environment.CurrentDirectory;

@@ -439,8 +439,7 @@ namespace dalledex
                                             {
                                                 try
                                                 {
-                                                    var Upload2cos_cts = cts;
-                                                    AddParams4 addParams4 = new AddParams4(one, client, Upload2cos_cts, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
+                                                    AddParams4 addParams4 = new AddParams4(one, client, cts, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
                                                     UpLoadFileToCos2.UpLoad2(addParams4);
                                                 }
                                                 catch { }
@@ -474,8 +473,7 @@ namespace dalledex
                                             {
                                                 try
                                                 {
-                                                    var Upload2cos_cts = cts2;
-                                                    AddParams4 addParams4 = new AddParams4(one, client, Upload2cos_cts, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
+                                                    AddParams4 addParams4 = new AddParams4(one, client, cts2, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
                                                     UpLoadFileToCos2.UpLoad2(addParams4);
                                                 }
                                                 catch { }
@@ -509,8 +507,7 @@ namespace dalledex
                                             {
                                                 try
                                                 {
-                                                    var Upload2cos_cts = cts3;
-                                                    AddParams4 addParams4 = new AddParams4(one, client, Upload2cos_cts, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
+                                                    AddParams4 addParams4 = new AddParams4(one, client, cts3, this, APP_ID, SECRET_ID, SECRET_KEY, uptc.uploadList);
                                                     UpLoadFileToCos2.UpLoad2(addParams4);
                                                 }
                                                 catch { }

@@ -27,85 +27,85 @@ namespace dalledex {
     /// stay shared with the caller.
     /// </summary>
     class AddParams {
-        public string a;
-        public HttpClient b;
-        public CancellationTokenSource c;
-        public MainWindow d;
-        public AddParams(string numb1, HttpClient numb2, CancellationTokenSource tokenSource, MainWindow mw) {
-            a = numb1;
-            b = numb2;
-            c = tokenSource;
-            d = mw;
+        public string file;
+        public HttpClient client;
+        public CancellationTokenSource tokenSource;
+        public MainWindow mw;
+        public AddParams(string file, HttpClient client, CancellationTokenSource tokenSource, MainWindow mw) {
+            this.file = file;
+            this.client = client;
+            this.tokenSource = tokenSource;
+            this.mw = mw;
         }
     }
     class AddParams2
     {
-        public DownloadList a;
-        public HttpClient b;
-        public CancellationTokenSource c;
-        public MainWindow d;
-        public AddParams2(DownloadList numb1, HttpClient numb2, CancellationTokenSource tokenSource, MainWindow mw)
+        public DownloadList file;
+        public HttpClient client;
+        public CancellationTokenSource tokenSource;
+        public MainWindow mw;
+        public AddParams2(DownloadList file, HttpClient client, CancellationTokenSource tokenSource, MainWindow mw)
         {
-            a = numb1;
-            b = numb2;
-            c = tokenSource;
-            d = mw;
+            this.file = file;
+            this.client = client;
+            this.tokenSource = tokenSource;
+            this.mw = mw;
         }
     }
 
     class AddParams3
     {
-        public string a;
-        public HttpClient b;
-        public CancellationTokenSource c;
-        public MainWindow d;
-        public int e;
-        public string f;
-        public string g;
-        public int h;
+        public string file;
+        public HttpClient client;
+        public CancellationTokenSource tokenSource;
+        public MainWindow mw;
+        public int appId;
+        public string secretId;
+        public string secretKey;
+        public int jobid;
 
 
         /// <summary>
-        /// The last four arguments land in e, f, g and h in this order, so a caller swapping two
-        /// string or int arguments compiles but puts values in the wrong fields.
+        /// The last four arguments land in appId, secretId, secretKey and jobid in this order, so a
+        /// caller swapping two string or int arguments compiles but puts values in the wrong fields.
         /// </summary>
-        public AddParams3(string numb1, HttpClient numb2, CancellationTokenSource tokenSource, MainWindow mw, int APP_ID, string SECRET_ID, string SECRET_KEY, int jobid)
+        public AddParams3(string file, HttpClient client, CancellationTokenSource tokenSource, MainWindow mw, int APP_ID, string SECRET_ID, string SECRET_KEY, int jobid)
         {
-            a = numb1;
-            b = numb2;
-            c = tokenSource;
-            d = mw;
-            e = APP_ID;
-            f = SECRET_ID;
-            g = SECRET_KEY;
-            h = jobid;
+            this.file = file;
+            this.client = client;
+            this.tokenSource = tokenSource;
+            this.mw = mw;
+            appId = APP_ID;
+            secretId = SECRET_ID;
+            secretKey = SECRET_KEY;
+            this.jobid = jobid;
         }
     }
     /// <summary>
-    /// Like AddParams3, but h carries the upload list instead of a job number. Its constructor
+    /// Like AddParams3, but carries the upload list instead of a job number. Its constructor
     /// copies the list reference, so later edits to the caller's list are visible here.
     /// </summary>
     class AddParams4
     {
-        public OneFileUploaded a;
-        public HttpClient b;
-        public CancellationTokenSource c;
-        public MainWindow d;
-        public int e;
-        public string f;
-        public string g;
-        public List<UploadList> h;
+        public OneFileUploaded file;
+        public HttpClient client;
+        public CancellationTokenSource tokenSource;
+        public MainWindow mw;
+        public int appId;
+        public string secretId;
+        public string secretKey;
+        public List<UploadList> uploadList;
 
-        public AddParams4(OneFileUploaded numb1, HttpClient numb2, CancellationTokenSource tokenSource, MainWindow mw, int APP_ID, string SECRET_ID, string SECRET_KEY, List<UploadList> ul_list)
+        public AddParams4(OneFileUploaded file, HttpClient client, CancellationTokenSource tokenSource, MainWindow mw, int APP_ID, string SECRET_ID, string SECRET_KEY, List<UploadList> ul_list)
         {
-            a = numb1;
-            b = numb2;
-            c = tokenSource;
-            d = mw;
-            e = APP_ID;
-            f = SECRET_ID;
-            g = SECRET_KEY;
-            h = ul_list;
+            this.file = file;
+            this.client = client;
+            this.tokenSource = tokenSource;
+            this.mw = mw;
+            appId = APP_ID;
+            secretId = SECRET_ID;
+            secretKey = SECRET_KEY;
+            uploadList = ul_list;
         }
     }
 }

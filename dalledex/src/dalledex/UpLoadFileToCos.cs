@@ -35,14 +35,14 @@ namespace dalledex
         public static bool UpLoad(object data)
         {
             AddParams3 addParams = (AddParams3)data;
-            string uploadfile = addParams.a;
-            HttpClient client = addParams.b;
-            CancellationTokenSource tokenSourceUP = addParams.c;
-            MainWindow mw = addParams.d;
-            int APP_ID = addParams.e;
-            string SECRET_ID = addParams.f;
-            string SECRET_KEY = addParams.g;
-            int jobid =addParams.h;
+            string uploadfile = addParams.file;
+            HttpClient client = addParams.client;
+            CancellationTokenSource tokenSourceUP = addParams.tokenSource;
+            MainWindow mw = addParams.mw;
+            int APP_ID = addParams.appId;
+            string SECRET_ID = addParams.secretId;
+            string SECRET_KEY = addParams.secretKey;
+            int jobid =addParams.jobid;
 
             // Blocks are cut from the raw file at 18,000,000 bytes each; a 40,000,000 byte file
             // gives 3 blocks, the last 4,000,000 bytes.

@@ -24,14 +24,14 @@ namespace dalledex
         {
             AddParams4 para = (AddParams4)data;
 
-            OneFileUploaded uploadfile = para.a;
-            HttpClient client = para.b;
-            CancellationTokenSource cts = para.c;
-            MainWindow main = para.d;
-            int appID_ = para.e;
-            string secretId_ = para.f;
-            string secretKey_ = para.g;
-            List<UploadList> uls = para.h;
+            OneFileUploaded uploadfile = para.file;
+            HttpClient client = para.client;
+            CancellationTokenSource cts = para.tokenSource;
+            MainWindow main = para.mw;
+            int appID_ = para.appId;
+            string secretId_ = para.secretId;
+            string secretKey_ = para.secretKey;
+            List<UploadList> uls = para.uploadList;
 
 
             int jobid = uploadfile.jobid;
