@@ -359,16 +359,14 @@ namespace dalledex
 		/// </summary>
 		public int getjobid()
 		{
-			string text = HttpNetWork.post(MainWindow.client, connect_address.Client_Get_New_Jobid, null);
-			if (text.Contains("jobid"))
+			string reply = HttpNetWork.post(MainWindow.client, connect_address.Client_Get_New_Jobid, null);
+			if (reply.Contains("jobid"))
 			{
 				// Removes only the "jobid=" prefix; surrounding whitespace left in the reply makes
 				// Convert.ToInt32 throw, which ends in -1.
-				string text2 = text.Replace("jobid=", "");
 				try
 				{
-					int num = Convert.ToInt32(text2);
-					return num;
+					return Convert.ToInt32(reply.Replace("jobid=", ""));
 				}
 				catch
 				{
@@ -501,11 +499,11 @@ namespace dalledex
 				{
 					if (rows[i].DataGridView != null && rows[i].Cells["analysis_Status"].Value.ToString() == "等待分析")
 					{
-						int num = this.getjobid();
+						int jobid = this.getjobid();
 						// Only an id above 1 starts an analysis; getjobid returns -1 when the
 						// reply lacks "jobid" or is not a whole number, and that case shows the
 						// network message instead.
-						if (num > 1)
+						if (jobid > 1)
 						{
 							// The on-screen countdown restarts from the full limit for each job,
 							// so its value only describes the job started last.
@@ -514,7 +512,7 @@ namespace dalledex
 							// a limit of 10 minutes this is 10 * 60 * 1000 = 600000.
 							Cmd.timer.Interval = MainWindow.Ana_TimeOutMin * 60 * 1000;
 							JobInfo jobInfo = (JobInfo)rows[i].Cells["analysis_Data"].Value;
-							jobInfo.id = num;
+							jobInfo.id = jobid;
 							// The row is marked as analysing before the script is built, so later
 							// failure paths must set the error status themselves or the row stays
 							// in this state.
@@ -522,16 +520,16 @@ namespace dalledex
 							if (jobInfo.SoftWare == "3DMAX")
 							{
 								string renderFile = jobInfo.jobinfo_details.RenderFile;
-								string path = Environment.CurrentDirectory + "\\bin\\thisScript_max.ms";
-								string path2 = Environment.CurrentDirectory + "\\bin\\max.ms";
-								StreamReader streamReader = new StreamReader(path2, Encoding.GetEncoding("gb2312"));
-								string text = streamReader.ReadToEnd();
+								string scriptPath = Environment.CurrentDirectory + "\\bin\\thisScript_max.ms";
+								string templatePath = Environment.CurrentDirectory + "\\bin\\max.ms";
+								StreamReader streamReader = new StreamReader(templatePath, Encoding.GetEncoding("gb2312"));
+								string script = streamReader.ReadToEnd();
 								streamReader.Close();
 								// The template in bin\max.ms holds fixed placeholder text; it is
 								// replaced with the scene file and the result file path so the
 								// script knows what to open and where to write.
-								text = text.Replace("C:\\760343111.max", renderFile);
-								text = text.Replace("ABCDEFG", this.result_path);
+								script = script.Replace("C:\\760343111.max", renderFile);
+								script = script.Replace("ABCDEFG", this.result_path);
 								StringBuilder stringBuilder = new StringBuilder();
 								stringBuilder.Append("\r\n");
 								stringBuilder.Append("\r\n");
@@ -541,7 +539,7 @@ namespace dalledex
 									// The script is opened below in append mode, so the old copy
 									// has to be deleted first or the new script would be added
 									// after the previous one.
-									File.Delete(path);
+									File.Delete(scriptPath);
 								}
 								catch
 								{
@@ -553,8 +551,8 @@ namespace dalledex
 								}
 								// gb2312 matches how the template was read, so non-ASCII paths in
 								// the scene file name survive the round trip.
-								StreamWriter streamWriter = new StreamWriter(path, true, Encoding.GetEncoding("gb2312"));
-								streamWriter.Write(text);
+								StreamWriter streamWriter = new StreamWriter(scriptPath, true, Encoding.GetEncoding("gb2312"));
+								streamWriter.Write(script);
 								streamWriter.Close();
 								// Pauses one second after writing before the program is started.
 								Thread.Sleep(1000);
@@ -572,46 +570,46 @@ namespace dalledex
 								jobInfo.jobinfo_details.SoftwareVersion.Replace("3dmax", "");
 								// Stays empty when the version text matches none of the listed
 								// versions, and RunCmd then gets an empty program path.
-								string text2 = "";
+								string programPath = "";
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2009")
 								{
-									text2 = setting.max2009_path;
+									programPath = setting.max2009_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2010")
 								{
-									text2 = setting.max2010_path;
+									programPath = setting.max2010_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2011")
 								{
-									text2 = setting.max2011_path;
+									programPath = setting.max2011_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2012")
 								{
-									text2 = setting.max2012_path;
+									programPath = setting.max2012_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2013")
 								{
-									text2 = setting.max2013_path;
+									programPath = setting.max2013_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2014")
 								{
-									text2 = setting.max2014_path;
+									programPath = setting.max2014_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2015")
 								{
-									text2 = setting.max2015_path;
+									programPath = setting.max2015_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2016")
 								{
-									text2 = setting.max2016_path;
+									programPath = setting.max2016_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2017")
 								{
-									text2 = setting.max2017_path;
+									programPath = setting.max2017_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "3dmax2018")
 								{
-									text2 = setting.max2018_path;
+									programPath = setting.max2018_path;
 								}
 								try
 								{
@@ -625,11 +623,10 @@ namespace dalledex
 									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 									continue;
 								}
-								string cmdline = " -q -silent  -U MAXScript " + '"' + path + '"';
+								string cmdline = " -q -silent  -U MAXScript " + '"' + scriptPath + '"';
 								// The same time limit in milliseconds is passed to RunCmd; a false
 								// result marks the row as an analysis error.
-								bool flag = Cmd.RunCmd(text2, cmdline, MainWindow.Ana_TimeOutMin * 60 * 1000);
-								if (!flag)
+								if (!Cmd.RunCmd(programPath, cmdline, MainWindow.Ana_TimeOutMin * 60 * 1000))
 								{
 									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 								}
@@ -642,19 +639,19 @@ namespace dalledex
 							}
 							else if (jobInfo.SoftWare == "MAYA")
 							{
-								string renderFile2 = jobInfo.jobinfo_details.RenderFile;
-								string path3 = Environment.CurrentDirectory + "\\bin\\thisScript_maya.mel";
-								string path4 = Environment.CurrentDirectory + "\\bin\\maya.mel";
-								StreamReader streamReader2 = new StreamReader(path4, Encoding.GetEncoding("gb2312"));
-								string text3 = streamReader2.ReadToEnd();
-								streamReader2.Close();
+								string renderFile = jobInfo.jobinfo_details.RenderFile;
+								string scriptPath = Environment.CurrentDirectory + "\\bin\\thisScript_maya.mel";
+								string templatePath = Environment.CurrentDirectory + "\\bin\\maya.mel";
+								StreamReader streamReader = new StreamReader(templatePath, Encoding.GetEncoding("gb2312"));
+								string script = streamReader.ReadToEnd();
+								streamReader.Close();
 								// The Maya template uses its own placeholders, written with
 								// doubled backslashes as they appear inside the MEL file.
-								text3 = text3.Replace("c:\\\\maya_renderlayer2.mb", renderFile2);
-								text3 = text3.Replace("C:\\\\waibao\\\\testtest.txt", this.result_path);
+								script = script.Replace("c:\\\\maya_renderlayer2.mb", renderFile);
+								script = script.Replace("C:\\\\waibao\\\\testtest.txt", this.result_path);
 								try
 								{
-									File.Delete(path3);
+									File.Delete(scriptPath);
 								}
 								catch
 								{
@@ -662,52 +659,52 @@ namespace dalledex
 									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 									continue;
 								}
-								StreamWriter streamWriter2 = new StreamWriter(path3, true, Encoding.GetEncoding("gb2312"));
-								streamWriter2.Write(text3);
-								streamWriter2.Close();
+								StreamWriter streamWriter = new StreamWriter(scriptPath, true, Encoding.GetEncoding("gb2312"));
+								streamWriter.Write(script);
+								streamWriter.Close();
 								Thread.Sleep(1000);
-								Setting setting2 = new Setting();
+								Setting setting = new Setting();
 								try
 								{
-									string s2 = File.ReadAllText(Environment.CurrentDirectory + "\\Setting.ini", Encoding.UTF8);
-									DeSerialize.Binary2string<Setting>(s2, ref setting2);
+									string s = File.ReadAllText(Environment.CurrentDirectory + "\\Setting.ini", Encoding.UTF8);
+									DeSerialize.Binary2string<Setting>(s, ref setting);
 								}
 								catch
 								{
 								}
 								jobInfo.jobinfo_details.SoftwareVersion.Replace("maya", "");
-								string text4 = "";
+								string programPath = "";
 								if (jobInfo.jobinfo_details.SoftwareVersion == "maya2009")
 								{
-									text4 = setting2.maya2009_path;
+									programPath = setting.maya2009_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "maya2010")
 								{
-									text4 = setting2.maya2010_path;
+									programPath = setting.maya2010_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "maya2011")
 								{
-									text4 = setting2.maya2011_path;
+									programPath = setting.maya2011_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "maya2012")
 								{
-									text4 = setting2.maya2012_path;
+									programPath = setting.maya2012_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "maya2013")
 								{
-									text4 = setting2.maya2013_path;
+									programPath = setting.maya2013_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "maya2014")
 								{
-									text4 = setting2.maya2014_path;
+									programPath = setting.maya2014_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "maya2015")
 								{
-									text4 = setting2.maya2015_path;
+									programPath = setting.maya2015_path;
 								}
 								if (jobInfo.jobinfo_details.SoftwareVersion == "maya2016")
 								{
-									text4 = setting2.maya2016_path;
+									programPath = setting.maya2016_path;
 								}
 								try
 								{
@@ -719,9 +716,8 @@ namespace dalledex
 									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 									continue;
 								}
-								string cmdline2 = " -q -silent  -U MAXScript " + '"' + path3 + '"';
-								bool flag2 = Cmd.RunCmd(text4, cmdline2, MainWindow.Ana_TimeOutMin * 60 * 1000);
-								if (!flag2)
+								string cmdline = " -q -silent  -U MAXScript " + '"' + scriptPath + '"';
+								if (!Cmd.RunCmd(programPath, cmdline, MainWindow.Ana_TimeOutMin * 60 * 1000))
 								{
 									this.Invoke(new Action(() => rows[i].Cells["analysis_Status"].Value = "分析异常"));
 								}
@@ -733,11 +729,11 @@ namespace dalledex
 									// for 3ds Max.
 									if (File.Exists(this.result_path))
 									{
-										StreamReader streamReader3 = new StreamReader(this.result_path, Encoding.GetEncoding("gb2312"));
-										string text5 = streamReader3.ReadToEnd();
-										streamReader3.Close();
-										text5.Contains("#error");
-										AnalysisProcess.Analysis_Maya_Maps(text5);
+										StreamReader result_reader = new StreamReader(this.result_path, Encoding.GetEncoding("gb2312"));
+										string result_text = result_reader.ReadToEnd();
+										result_reader.Close();
+										result_text.Contains("#error");
+										AnalysisProcess.Analysis_Maya_Maps(result_text);
 										Thread.Sleep(1000);
 									}
 									this.Invoke(new Action(() => { if (rows[i].Index >= 0) this.re_analysis_map(rows[i].Index, true); }));
