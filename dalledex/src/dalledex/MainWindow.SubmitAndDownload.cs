@@ -852,9 +852,9 @@ namespace dalledex
 
                 // A new batch is fetched only when the previous queue is fully drained and none of
                 // the five workers matches the plain Background state.
-                if ((client != null) && (LoopList.Count <= 0) && (com1.ThreadState != System.Threading.ThreadState.Background &&
-                    com2.ThreadState != System.Threading.ThreadState.Background && com3.ThreadState != System.Threading.ThreadState.Background && com4.ThreadState 
-                    != System.Threading.ThreadState.Background && com5.ThreadState != System.Threading.ThreadState.Background))
+                if ((client != null) && (LoopList.Count <= 0) && (downloadThread1.ThreadState != System.Threading.ThreadState.Background &&
+                    downloadThread2.ThreadState != System.Threading.ThreadState.Background && downloadThread3.ThreadState != System.Threading.ThreadState.Background && downloadThread4.ThreadState 
+                    != System.Threading.ThreadState.Background && downloadThread5.ThreadState != System.Threading.ThreadState.Background))
                 {
 
                     // Cleared on the UI thread, which owns the grid.
@@ -871,38 +871,38 @@ namespace dalledex
                         AddDownLoadList(src);
                         // Any previous workers are aborted before the five new ones start, so no
                         // old thread keeps consuming.
-                        if (com1 != null) { com1.Abort(); Thread.Sleep(100); }
-                        if (com2 != null) { com2.Abort(); Thread.Sleep(100); }
-                        if (com3 != null) { com3.Abort(); Thread.Sleep(100); }
-                        if (com4 != null) { com4.Abort(); Thread.Sleep(100); }
-                        if (com5 != null) { com5.Abort(); Thread.Sleep(100); }
+                        if (downloadThread1 != null) { downloadThread1.Abort(); Thread.Sleep(100); }
+                        if (downloadThread2 != null) { downloadThread2.Abort(); Thread.Sleep(100); }
+                        if (downloadThread3 != null) { downloadThread3.Abort(); Thread.Sleep(100); }
+                        if (downloadThread4 != null) { downloadThread4.Abort(); Thread.Sleep(100); }
+                        if (downloadThread5 != null) { downloadThread5.Abort(); Thread.Sleep(100); }
 
                         // Five workers share one queue, and each item goes to exactly one of them.
                         // The 100 ms pauses stagger their starts.
-                        com1 = new Thread(download2);
-                        com1.IsBackground = true;
-                        com1.Start("线程1");
+                        downloadThread1 = new Thread(download2);
+                        downloadThread1.IsBackground = true;
+                        downloadThread1.Start("线程1");
                         Thread.Sleep(100);
 
-                        com2 = new Thread(download2);
-                        com2.IsBackground = true;
-                        com2.Start("线程2");
+                        downloadThread2 = new Thread(download2);
+                        downloadThread2.IsBackground = true;
+                        downloadThread2.Start("线程2");
                         Thread.Sleep(100);
 
-                        com3 = new Thread(download2);
-                        com3.IsBackground = true;
-                        com3.Start("线程3");
+                        downloadThread3 = new Thread(download2);
+                        downloadThread3.IsBackground = true;
+                        downloadThread3.Start("线程3");
                         Thread.Sleep(100);
 
 
-                        com4 = new Thread(download2);
-                        com4.IsBackground = true;
-                        com4.Start("线程4");
+                        downloadThread4 = new Thread(download2);
+                        downloadThread4.IsBackground = true;
+                        downloadThread4.Start("线程4");
                         Thread.Sleep(100);
 
-                        com5 = new Thread(download2);
-                        com5.IsBackground = true;
-                        com5.Start("线程5");
+                        downloadThread5 = new Thread(download2);
+                        downloadThread5.IsBackground = true;
+                        downloadThread5.Start("线程5");
                         Thread.Sleep(100);
                     }
                 }

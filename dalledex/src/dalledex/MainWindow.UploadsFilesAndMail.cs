@@ -23,23 +23,23 @@ namespace dalledex
             {
                 ALLDownloadThread.Abort();
             }
-            if (com1 != null)
+            if (downloadThread1 != null)
             {
-                com1.Abort();
+                downloadThread1.Abort();
             }
-            if (com2 != null)
+            if (downloadThread2 != null)
             {
-                com2.Abort();
+                downloadThread2.Abort();
             }
-            if(com3!=null)
+            if(downloadThread3!=null)
             {
-                com3.Abort();
-            }if(com4!=null)
+                downloadThread3.Abort();
+            }if(downloadThread4!=null)
             {
-                com4.Abort();
-            }if (com5 != null)
+                downloadThread4.Abort();
+            }if (downloadThread5 != null)
             {
-                com5.Abort();
+                downloadThread5.Abort();
             }
             // The old collection is not drained. A new empty instance is assigned, so code that
             // later reads LoopList sees no pending downloads.

@@ -102,11 +102,11 @@ namespace dalledex
 
         public static bool download_is_on = false;
         public static bool upload_is_on = false;
-        static Thread com1 = new Thread(new ThreadStart(ThreadTest));
-        static Thread com2 = new Thread(new ThreadStart(ThreadTest));
-        static Thread com3 = new Thread(new ThreadStart(ThreadTest));
-        static Thread com4 = new Thread(new ThreadStart(ThreadTest));
-        static Thread com5 = new Thread(new ThreadStart(ThreadTest));
+        static Thread downloadThread1 = new Thread(new ThreadStart(ThreadTest));
+        static Thread downloadThread2 = new Thread(new ThreadStart(ThreadTest));
+        static Thread downloadThread3 = new Thread(new ThreadStart(ThreadTest));
+        static Thread downloadThread4 = new Thread(new ThreadStart(ThreadTest));
+        static Thread downloadThread5 = new Thread(new ThreadStart(ThreadTest));
         private static BlockingCollection<DownloadList> LoopList = new BlockingCollection<DownloadList>();
 
 
