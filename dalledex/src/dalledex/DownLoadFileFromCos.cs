@@ -97,10 +97,10 @@ namespace dalledex
                                                 {
                                                     FileInfo finalFileInfo = new FileInfo(item1.UserOutputPath + "\\" + item.sorceFileName);
                                                     string datestr = "_" + DateTime.Now.Hour + "-" + DateTime.Now.Minute + "-" + DateTime.Now.Second;
-                                                    string string3 = finalFileInfo.DirectoryName + "\\old" + datestr + "_" + finalFileInfo.Name;
+                                                    string oldPath = finalFileInfo.DirectoryName + "\\old" + datestr + "_" + finalFileInfo.Name;
                                                     try
                                                     {
-                                                        finalFileInfo.MoveTo(string3);
+                                                        finalFileInfo.MoveTo(oldPath);
                                                     }
                                                     catch
                                                     { }
@@ -134,14 +134,14 @@ namespace dalledex
                                         }
                                     }
                                 }
-                                foreach (var fff in error_list)
+                                foreach (var guid in error_list)
                                 {
-                                    PromoteRequestlist.RemoveAll(u => u.guid == fff);
+                                    PromoteRequestlist.RemoveAll(u => u.guid == guid);
                                 }
                                 //下载
-                                foreach (var ttt in PromoteRequestlist)
+                                foreach (var request in PromoteRequestlist)
                                 {
-                                    ttt.cu = item1;
+                                    request.cu = item1;
                                 }
                                 pntList.AddRange(PromoteRequestlist);
                             }
@@ -251,10 +251,10 @@ namespace dalledex
                 {
                     FileInfo dirInfo = new FileInfo(finalResultPath);
                     string datestr = "_" + DateTime.Now.Hour + "-" + DateTime.Now.Minute + "-" + DateTime.Now.Second;
-                    string string3 = dirInfo.DirectoryName + "\\old" + datestr + "_" + dirInfo.Name;
+                    string oldPath = dirInfo.DirectoryName + "\\old" + datestr + "_" + dirInfo.Name;
                     try
                     {
-                        dirInfo.MoveTo(string3);
+                        dirInfo.MoveTo(oldPath);
                     }
                     catch
                     {
@@ -324,10 +324,10 @@ namespace dalledex
                         {
                             FileInfo dirInfo = new FileInfo(finalResultPath);
                             string datestr = "_" + DateTime.Now.Hour + "-" + DateTime.Now.Minute + "-" + DateTime.Now.Second;
-                            string string3 = dirInfo.DirectoryName + "\\old" + datestr + "_" + dirInfo.Name;
+                            string oldPath = dirInfo.DirectoryName + "\\old" + datestr + "_" + dirInfo.Name;
                             try
                             {
-                                dirInfo.MoveTo(string3);
+                                dirInfo.MoveTo(oldPath);
                             }
                             catch
                             {
@@ -350,10 +350,10 @@ namespace dalledex
                         {
                             FileInfo dirInfo = new FileInfo(finalResultPath);
                             string datestr = "_" + DateTime.Now.Hour + "-" + DateTime.Now.Minute + "-" + DateTime.Now.Second;
-                            string string3 = dirInfo.DirectoryName + "\\old" + datestr + "_" + dirInfo.Name;
+                            string oldPath = dirInfo.DirectoryName + "\\old" + datestr + "_" + dirInfo.Name;
                             try
                             {
-                                dirInfo.MoveTo(string3);
+                                dirInfo.MoveTo(oldPath);
                             }
                             catch
                             {

@@ -394,8 +394,8 @@ namespace dalledex
 
             // The scroll offset and first visible column are saved before the rows are rebuilt, so
             // the view can be restored after the refresh.
-            int risCount = dataGridView1.HorizontalScrollingOffset;
-            int dicolnum = dataGridView1.FirstDisplayedScrollingColumnIndex;
+            int scrollOffset = dataGridView1.HorizontalScrollingOffset;
+            int firstColumn = dataGridView1.FirstDisplayedScrollingColumnIndex;
             List<KeyValuePair<string, string>> paramList1 = new List<KeyValuePair<string, string>>();
             paramList1.Add(new KeyValuePair<string, string>("days", "30"));
             string res = HttpNetWork.post(client, connect_address.Get_JobList, paramList1);
@@ -607,8 +607,8 @@ namespace dalledex
 			// less width than before. In that case the view is left where it is.
 			try
 			{
-				dataGridView1.HorizontalScrollingOffset = risCount;
-				dataGridView1.FirstDisplayedScrollingColumnIndex = dicolnum;
+				dataGridView1.HorizontalScrollingOffset = scrollOffset;
+				dataGridView1.FirstDisplayedScrollingColumnIndex = firstColumn;
 			}
 			catch
 			{

@@ -28,12 +28,12 @@ namespace dalledex
             // change the same object the grid holds, so the updated lists stay with the row after
             // the dialog closes.
             JobInfo row = (JobInfo)item.Cells["rowData"].Value;
-            List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
+            List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
 
-            parmars.Add(new KeyValuePair<string, string>("jobid", row.id.ToString()));
+            paramList.Add(new KeyValuePair<string, string>("jobid", row.id.ToString()));
 
             //在弹窗之前获取暂时的ExitMap、LostMap和FileUploadedList
-            string RESP = HttpNetWork.post(client, connect_address.Get_upload_temp_lost_exist, parmars);
+            string RESP = HttpNetWork.post(client, connect_address.Get_upload_temp_lost_exist, paramList);
             MapList_Temp data = new MapList_Temp();
             // The server reply is deserialized into a fresh MapList_Temp, filled through the ref
             // argument. The three lists copied below are a snapshot taken just before the dialog
@@ -50,13 +50,13 @@ namespace dalledex
             Job.JobWindow job = new Job.JobWindow(row, false);
             //实现窗口跟随
             job.StartPosition = FormStartPosition.Manual;
-            Point my_loaction = new Point();
+            Point my_location = new Point();
             // This centres the child window over the main window. For example, a main window at
             // X=100 and 800 wide, with a 300-wide child, gives 100 + 400 - 150 = 350.
             // StartPosition must be Manual or this Location is ignored.
-            my_loaction.X = this.Location.X + (this.Width) / 2 - job.Width / 2;
-            my_loaction.Y = this.Location.Y + (this.Height) / 2 - job.Height / 2;
-            job.Location = my_loaction;
+            my_location.X = this.Location.X + (this.Width) / 2 - job.Width / 2;
+            my_location.Y = this.Location.Y + (this.Height) / 2 - job.Height / 2;
+            job.Location = my_location;
             job.ShowDialog();
         }
 
@@ -69,13 +69,13 @@ namespace dalledex
         {
             DataGridViewRow item = this.dataGridView1.CurrentRow;
             string jobid = item.Cells["id"].Value.ToString();
-            List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
-            parmars.Add(new KeyValuePair<string, string>("id", jobid));
+            List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
+            paramList.Add(new KeyValuePair<string, string>("id", jobid));
 
             // The server is told by job id taken from the "id" column. The local JobInfo is only
             // touched after the server has accepted the change, so the two never disagree on
             // success.
-            string RESP = HttpNetWork.post(client, connect_address.startUpLoad, parmars);
+            string RESP = HttpNetWork.post(client, connect_address.startUpLoad, paramList);
             if (RESP == "ok")
             {
                 JobInfo row = (JobInfo)item.Cells["rowData"].Value;
@@ -98,10 +98,10 @@ namespace dalledex
         {
             DataGridViewRow item = this.dataGridView1.CurrentRow;
             string jobid = item.Cells["id"].Value.ToString();
-            List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
-            parmars.Add(new KeyValuePair<string, string>("id", jobid));
+            List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
+            paramList.Add(new KeyValuePair<string, string>("id", jobid));
 
-            string RESP = HttpNetWork.post(client, connect_address.pauseUpLoad, parmars);
+            string RESP = HttpNetWork.post(client, connect_address.pauseUpLoad, paramList);
             if (RESP == "ok")
             {
                 JobInfo row = (JobInfo)item.Cells["rowData"].Value;
@@ -136,10 +136,10 @@ namespace dalledex
         {
             DataGridViewRow item = this.dataGridView1.CurrentRow;
             string jobid = item.Cells["id"].Value.ToString();
-            List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
-            parmars.Add(new KeyValuePair<string, string>("id", jobid));
+            List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
+            paramList.Add(new KeyValuePair<string, string>("id", jobid));
 
-            string RESP = HttpNetWork.post(client, connect_address.startDownLoad, parmars);
+            string RESP = HttpNetWork.post(client, connect_address.startDownLoad, paramList);
             if (RESP == "ok")
             {
                 if (item.Cells["UserOutputPath"].Value != null)
@@ -166,10 +166,10 @@ namespace dalledex
         {
             DataGridViewRow item = this.dataGridView1.CurrentRow;
             string jobid = item.Cells["id"].Value.ToString();
-            List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
-            parmars.Add(new KeyValuePair<string, string>("id", jobid));
+            List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
+            paramList.Add(new KeyValuePair<string, string>("id", jobid));
 
-            string RESP = HttpNetWork.post(client, connect_address.pauseDownLoad, parmars);
+            string RESP = HttpNetWork.post(client, connect_address.pauseDownLoad, paramList);
             if (RESP == "ok")
             {
                 if (item.Cells["UserOutputPath"].Value != null)
@@ -212,11 +212,11 @@ namespace dalledex
             {
                 DataGridViewRow item = this.dataGridView1.CurrentRow;
                 string jobid = item.Cells["id"].Value.ToString();
-                List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
-                parmars.Add(new KeyValuePair<string, string>("id", jobid));
-                parmars.Add(new KeyValuePair<string, string>("newPath", path));
+                List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
+                paramList.Add(new KeyValuePair<string, string>("id", jobid));
+                paramList.Add(new KeyValuePair<string, string>("newPath", path));
 
-                string RESP = HttpNetWork.post(client, connect_address.changeDownloadPath, parmars);
+                string RESP = HttpNetWork.post(client, connect_address.changeDownloadPath, paramList);
                 if (RESP == "ok")
                 {
                     JobInfo row = (JobInfo)item.Cells["rowData"].Value;
@@ -265,10 +265,10 @@ namespace dalledex
         {
             DataGridViewRow item = this.dataGridView1.CurrentRow;
             string jobid = item.Cells["id"].Value.ToString();
-            List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
-            parmars.Add(new KeyValuePair<string, string>("id", jobid));
+            List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
+            paramList.Add(new KeyValuePair<string, string>("id", jobid));
 
-            string RESP = HttpNetWork.post(client, connect_address.reDownload, parmars);
+            string RESP = HttpNetWork.post(client, connect_address.reDownload, paramList);
             if (RESP == "ok")
             {
                 MessageBox.Show("重新下载设置成功");
@@ -300,11 +300,11 @@ namespace dalledex
 
             if (!String.IsNullOrWhiteSpace(newName) && newName.Length < 200)
             {
-                List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
-                parmars.Add(new KeyValuePair<string, string>("id", jobid));
-                parmars.Add(new KeyValuePair<string, string>("newName", newName));
+                List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
+                paramList.Add(new KeyValuePair<string, string>("id", jobid));
+                paramList.Add(new KeyValuePair<string, string>("newName", newName));
 
-                string RESP = HttpNetWork.post(client, connect_address.changeProjectName, parmars);
+                string RESP = HttpNetWork.post(client, connect_address.changeProjectName, paramList);
                 if (RESP == "ok")
                 {
                     item.Cells["Project_name"].Value = newName;
@@ -335,11 +335,11 @@ namespace dalledex
 
             if (!String.IsNullOrWhiteSpace(newName) && newName.Length < 300)
             {
-                List<KeyValuePair<string, string>> parmars = new List<KeyValuePair<string, string>>();
-                parmars.Add(new KeyValuePair<string, string>("id", jobid));
-                parmars.Add(new KeyValuePair<string, string>("newremarks", newName));
+                List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
+                paramList.Add(new KeyValuePair<string, string>("id", jobid));
+                paramList.Add(new KeyValuePair<string, string>("newremarks", newName));
 
-                string RESP = HttpNetWork.post(client, connect_address.changeRemarks, parmars);
+                string RESP = HttpNetWork.post(client, connect_address.changeRemarks, paramList);
                 if (RESP == "ok")
                 {
                     item.Cells["remarks"].Value = newName;
@@ -365,10 +365,10 @@ namespace dalledex
             dralalor_master.CloneJobWindow cloneWind = new dralalor_master.CloneJobWindow();
             //实现窗口跟随
             cloneWind.StartPosition = FormStartPosition.Manual;
-            Point my_loaction = new Point();
-            my_loaction.X = this.Location.X + (this.Width) / 2 - cloneWind.Width / 2;
-            my_loaction.Y = this.Location.Y + (this.Height) / 2 - cloneWind.Height / 2;
-            cloneWind.Location = my_loaction;
+            Point my_location = new Point();
+            my_location.X = this.Location.X + (this.Width) / 2 - cloneWind.Width / 2;
+            my_location.Y = this.Location.Y + (this.Height) / 2 - cloneWind.Height / 2;
+            cloneWind.Location = my_location;
             cloneWind.ShowDialog();
             cloneWind.Dispose();
         }
@@ -480,10 +480,10 @@ namespace dalledex
             login loginWind = new login(this);
             //实现窗口跟随
             loginWind.StartPosition = FormStartPosition.Manual;
-            Point my_loaction = new Point();
-            my_loaction.X = this.Location.X + (this.Width) / 2 - loginWind.Width / 2;
-            my_loaction.Y = this.Location.Y + (this.Height) / 2 - loginWind.Height / 2;
-            loginWind.Location = my_loaction;
+            Point my_location = new Point();
+            my_location.X = this.Location.X + (this.Width) / 2 - loginWind.Width / 2;
+            my_location.Y = this.Location.Y + (this.Height) / 2 - loginWind.Height / 2;
+            loginWind.Location = my_location;
             loginWind.ShowDialog();
             loginWind.Dispose();
         }
@@ -530,10 +530,10 @@ namespace dalledex
             Submit.FileList_toSelect fileList = Submit.FileList_toSelect.CreateFrom(this);
             //实现窗口跟随
             fileList.StartPosition = FormStartPosition.Manual;
-            Point my_loaction = new Point();
-            my_loaction.X = this.Location.X + (this.Width) / 2 - fileList.Width / 2;
-            my_loaction.Y = this.Location.Y + (this.Height) / 2 - fileList.Height / 2;
-            fileList.Location = my_loaction;
+            Point my_location = new Point();
+            my_location.X = this.Location.X + (this.Width) / 2 - fileList.Width / 2;
+            my_location.Y = this.Location.Y + (this.Height) / 2 - fileList.Height / 2;
+            fileList.Location = my_location;
             fileList.button1.Visible = true;
             fileList.getfile_selectFile("\\", "false", "");
             fileList.BringToFront();
@@ -550,10 +550,10 @@ namespace dalledex
             Submit.FileList_toSelect fileList = Submit.FileList_toSelect.CreateFrom(this);
             //实现窗口跟随
             fileList.StartPosition = FormStartPosition.Manual;
-            Point my_loaction = new Point();
-            my_loaction.X = this.Location.X + (this.Width) / 2 - fileList.Width / 2;
-            my_loaction.Y = this.Location.Y + (this.Height) / 2 - fileList.Height / 2;
-            fileList.Location = my_loaction;
+            Point my_location = new Point();
+            my_location.X = this.Location.X + (this.Width) / 2 - fileList.Width / 2;
+            my_location.Y = this.Location.Y + (this.Height) / 2 - fileList.Height / 2;
+            fileList.Location = my_location;
             fileList.button5.Visible = true;
             fileList.getfile_selectFile("\\", "false", "");
             fileList.BringToFront();
@@ -570,10 +570,10 @@ namespace dalledex
             Submit.FileList_toSelect fileList = Submit.FileList_toSelect.CreateFrom(this);
             //实现窗口跟随
             fileList.StartPosition = FormStartPosition.Manual;
-            Point my_loaction = new Point();
-            my_loaction.X = this.Location.X + (this.Width) / 2 - fileList.Width / 2;
-            my_loaction.Y = this.Location.Y + (this.Height) / 2 - fileList.Height / 2;
-            fileList.Location = my_loaction;
+            Point my_location = new Point();
+            my_location.X = this.Location.X + (this.Width) / 2 - fileList.Width / 2;
+            my_location.Y = this.Location.Y + (this.Height) / 2 - fileList.Height / 2;
+            fileList.Location = my_location;
             fileList.button6.Visible = true;
             fileList.getfile_selectFile("\\", "false", "");
             fileList.BringToFront();

@@ -134,9 +134,9 @@ namespace dalledex
                 postdata.Add(new KeyValuePair<string, string>("md5", md5full));
                 // The server answers with the blocks already stored for this file name and tag,
                 // which lets an interrupted upload resume.
-                string reslut1 = HttpNetWork.post(client, connect_address.ClientGetUploadList, postdata);
+                string stored_blocks = HttpNetWork.post(client, connect_address.ClientGetUploadList, postdata);
 
-                if (reslut1 == "connect_fail")
+                if (stored_blocks == "connect_fail")
                 {
                     mw.modifiUpdataPros(uploadfile, " 正在上传..网络连接错误");
                     return false;
@@ -144,7 +144,7 @@ namespace dalledex
                 }
                 List<UploadList>  ulList = new List<UploadList>();
 
-                DeSerialize.Binary2string(reslut1, ref ulList);
+                DeSerialize.Binary2string(stored_blocks, ref ulList);
                 int blockNeedUpload = 0;
 
                 List<UploadList> ulList_new = new List<UploadList>();
@@ -226,8 +226,8 @@ namespace dalledex
                     int UploadCountAfter = ulList_new.Where(u => u.temp1 == false).Count();
                     // Percentage of blocks already stored, rounded up; with 3 of 7 done it shows
                     // 43%.
-                    double perceng = Math.Ceiling((double)(UploadCountAfter) * 1.0 / allBlock * 100);
-                    mw.modifiUpdataPros(uploadfile, " 正在上传:" + perceng + "%");
+                    double percent = Math.Ceiling((double)(UploadCountAfter) * 1.0 / allBlock * 100);
+                    mw.modifiUpdataPros(uploadfile, " 正在上传:" + percent + "%");
 
 
                                 CancellationTokenSource tokenSourceUP1 = new CancellationTokenSource();
@@ -241,8 +241,8 @@ namespace dalledex
                                         try
                                         {
                                             int UploadCountAfter2 = ulList_new.Count(u => u.temp1 == false);
-                                            double perceng2 = Math.Ceiling((double)(UploadCountAfter2) * 1.0 / allBlock * 100);
-                                            mw.modifiUpdataPros(uploadfile, " 正在上传:" + perceng2 + "%");
+                                            double percent2 = Math.Ceiling((double)(UploadCountAfter2) * 1.0 / allBlock * 100);
+                                            mw.modifiUpdataPros(uploadfile, " 正在上传:" + percent2 + "%");
                                             UpLoadFileToCos up = new UpLoadFileToCos();
                                             bool isuploadok = up.UpLoad_sub(newfile, mw, APP_ID, SECRET_ID, SECRET_KEY);
                                             if (isuploadok)
@@ -267,8 +267,8 @@ namespace dalledex
                                         try
                                         {
                                             int UploadCountAfter1 = ulList_new.Count(u => u.temp1 == false);
-                                            double perceng1 = Math.Ceiling((double)(UploadCountAfter1) * 1.0 / allBlock * 100);
-                                            mw.modifiUpdataPros(uploadfile, " 正在上传:" + perceng1 + "%");
+                                            double percent1 = Math.Ceiling((double)(UploadCountAfter1) * 1.0 / allBlock * 100);
+                                            mw.modifiUpdataPros(uploadfile, " 正在上传:" + percent1 + "%");
                                             UpLoadFileToCos up = new UpLoadFileToCos();
                                             bool result1 = up.UpLoad_sub(newfile, mw, APP_ID, SECRET_ID, SECRET_KEY);
                                             if (result1)
@@ -292,8 +292,8 @@ namespace dalledex
                                         {
                                             UpLoadFileToCos up = new UpLoadFileToCos();
                                             int UploadCountAfter3 = ulList_new.Count(u => u.temp1 == false);
-                                            double perceng3 = Math.Ceiling((double)(UploadCountAfter3) * 1.0 / allBlock * 100);
-                                            mw.modifiUpdataPros(uploadfile, " 正在上传:" + perceng3 + "%");
+                                            double percent3 = Math.Ceiling((double)(UploadCountAfter3) * 1.0 / allBlock * 100);
+                                            mw.modifiUpdataPros(uploadfile, " 正在上传:" + percent3 + "%");
                                             bool result1 = up.UpLoad_sub(newfile, mw, APP_ID, SECRET_ID, SECRET_KEY);
                                             if (result1)
 

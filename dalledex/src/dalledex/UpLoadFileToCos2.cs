@@ -263,8 +263,8 @@ namespace dalledex
                                         if ((BlockNeedUpload + 1) == allBlock)
                                         {
                                             url_parameters.Add(new KeyValuePair<string, string>("uploadfile", uploadfile.localPath));
-                                            String post_indo = HttpNetWork.post(client, connect_address.ClientWriteUploadList_and_UploadTemp, url_parameters);
-                                            if (post_indo.Contains("上传中") || post_indo.Contains("完毕"))
+                                            String post_info = HttpNetWork.post(client, connect_address.ClientWriteUploadList_and_UploadTemp, url_parameters);
+                                            if (post_info.Contains("上传中") || post_info.Contains("完毕"))
                                             {
                                                 main.Invoke(new Action(() =>
                                                 {
@@ -272,7 +272,7 @@ namespace dalledex
                                                     {
                                                         if (main.dataGridView1.Rows[j].Cells["id"].Value.ToString() == jobid.ToString())
                                                         {
-                                                            main.dataGridView1.Rows[j].Cells["jobStatus_txt"].Value = post_indo;
+                                                            main.dataGridView1.Rows[j].Cells["jobStatus_txt"].Value = post_info;
                                                         }
                                                     }
                                                 }));
