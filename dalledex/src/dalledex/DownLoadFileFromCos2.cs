@@ -25,12 +25,12 @@ namespace dalledex
 
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1048576];
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 while (osize > 0)
                 {
                     totalDownloadedByte = osize + totalDownloadedByte;
                     fss.Write(by, 0, osize);
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
                 }
                 using (Stream destination = new FileStream(filename, FileMode.Create))
                 {

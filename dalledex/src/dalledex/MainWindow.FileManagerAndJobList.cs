@@ -444,8 +444,7 @@ namespace dalledex
 					dataGridView1.Rows[r].Cells["renderfile"].Value = s.jobinfo_details.RenderFile_inServer;
 				}
 
-                var c1 = s.LastActiveTime;
-                dataGridView1.Rows[r].Cells["LastActiveTime"].Value = c1;
+                dataGridView1.Rows[r].Cells["LastActiveTime"].Value = s.LastActiveTime;
                 if (!string.IsNullOrWhiteSpace(s.JobProgress))
                 {
                     dataGridView1.Rows[r].Cells["JobProgress"].Value = s.JobProgress;
@@ -682,8 +681,7 @@ namespace dalledex
                     dataGridView2.Rows[r].Cells["joblist2_renderfile"].Value = s.jobinfo_details.RenderFile;
                 }
 
-                var c1 = s.LastActiveTime;
-                dataGridView2.Rows[r].Cells["joblist2_LastActiveTime"].Value = c1;
+                dataGridView2.Rows[r].Cells["joblist2_LastActiveTime"].Value = s.LastActiveTime;
                 if (!string.IsNullOrWhiteSpace(s.JobProgress))
                 {
                     dataGridView2.Rows[r].Cells["joblist2_JobProgress"].Value = s.JobProgress;

@@ -977,8 +977,7 @@ namespace dalledex
             }
             else
             {
-                DataGridViewRowCollection v = downloadGridView2.Rows;
-                v.Clear();
+                downloadGridView2.Rows.Clear();
             }
 
         }
@@ -1002,7 +1001,7 @@ namespace dalledex
                 DataGridViewRowCollection gvs = downloadGridView2.Rows;
                 foreach (DataGridViewRow row in gvs)
                 {
-                    if (row != null && row.Cells != null && row.Cells[4].Value != null && row.Cells[4].Value == (object)one && row.Cells[3].Value != null)
+                    if (row != null && row.Cells != null && row.Cells[4].Value != null && row.Cells[4].Value == one && row.Cells[3].Value != null)
                     {
                         row.Cells[3].Value = prog;
                         break;

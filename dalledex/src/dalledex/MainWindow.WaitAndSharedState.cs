@@ -114,8 +114,8 @@ namespace dalledex
         public static string ServerPhoneNum1 = "10000000000";
         public static string ServerQQNum = "100000000";
         public static string Owener = "dralalor";
-        public static int downloadloop_looptime = (int)60 * 1000;   
-        public static int uploadloop_looptime = (int)60 * 1000;
+        public static int downloadloop_looptime = 60 * 1000;   
+        public static int uploadloop_looptime = 60 * 1000;
 
         public static int Ana_TimeOutSec2 = 60;
         /// <summary>

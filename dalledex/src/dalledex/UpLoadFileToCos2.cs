@@ -62,7 +62,7 @@ namespace dalledex
                 {
                     // Example: a 40,000,000-byte file with 18,000,000-byte blocks gives 3 blocks,
                     // numbered 0 to 2.
-                    allBlock = (int)Math.Ceiling((double)(fileInfo.Length * 1.0) / blockSize);
+                    allBlock = (int)Math.Ceiling(fileInfo.Length * 1.0 / blockSize);
 
                 }
                 else if (fileInfo.Length == 0)
